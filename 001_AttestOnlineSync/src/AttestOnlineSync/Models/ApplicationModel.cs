@@ -1,0 +1,12 @@
+namespace AttestOnlineSync.Models
+{
+    /// <summary>
+    /// Holds no state.
+    /// </summary>
+    public class ApplicationModel
+    {
+        public ApplicationModel()
+        {
+        }
+    }
+}
