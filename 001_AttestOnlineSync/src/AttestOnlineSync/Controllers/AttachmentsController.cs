@@ -1,10 +1,8 @@
 using MiviMex.Controllers;
 using MiviMex.Models;
-using MiviMex.Models.ListModels;
 using AttestOnlineSync.DataTypes;
 using AttestOnlineSync.Helpers;
 using AttestOnlineSync.Models;
-using AttestOnlineSync.Models.AOLDataModels;
 using AttestOnlineSync.Models.ODBC;
 using BELNOLIO.Helpers.ODBC;
 using BELNOLIO.Logging;

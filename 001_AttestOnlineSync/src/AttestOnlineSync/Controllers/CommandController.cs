@@ -6,7 +6,6 @@ using System.Windows;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Linq;
 using BELNOLIO.Adk;
-using BELNOLIO.Util;
 
 namespace AttestOnlineSync.Controllers
 {

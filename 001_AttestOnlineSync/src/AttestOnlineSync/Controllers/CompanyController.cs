@@ -1,7 +1,5 @@
-using static MiviMex.Helpers.ApiParameters;
 using MiviMex.Controllers;
 using MiviMex.Models;
-using MiviMex.Models.ListModels;
 using AttestOnlineSync.DataTypes;
 using AttestOnlineSync.Models;
 using BELNOLIO.Helpers.ODBC;
@@ -10,13 +8,8 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using BELNOLIO.Util;
 using System.Data.OleDb;
-using AttestOnlineSync.Models.AOLDataModels;
-using AttestOnlineSync.Extensions;
-using BELNOLIO.DynaIUD;
 using AttestOnlineSync.Models.ODBC;
-using AttestOnlineSync.Models.ImportSyncModels;
 
 namespace AttestOnlineSync.Controllers
 {

@@ -1,7 +1,6 @@
 using AttestOnlineSync.Helpers;
 using AttestOnlineSync.Models;
 using BELNOLIO.Helpers.ODBC;
-using BELNOLIO.Helpers.SQL;
 using log4net;
 using System;
 using System.Collections.Generic;

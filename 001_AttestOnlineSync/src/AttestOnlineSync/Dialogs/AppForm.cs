@@ -11,14 +11,11 @@ using AttestOnlineSync.Conf;
 using AttestOnlineSync.Controllers;
 using AttestOnlineSync.DataTypes;
 using AttestOnlineSync.Helpers;
-using AttestOnlineSync.Models.FS;
 using WeifenLuo.WinFormsUI.Docking;
 using AttestOnlineSync.Models.View.Attachments;
-using E.General;
 using AttestOnlineSync.Services;
 using AttestOnlineSync.Models.View.Certifiers;
 using AttestOnlineSync.Models.View.SupplierInvoices;
-using BelnolioAdkLib.Services;
 using E.AOL;
 
 namespace AttestOnlineSync.Dialogs

@@ -5,14 +5,10 @@ using BELNOLIO.Utils;
 using AttestOnlineSync.DataTypes;
 using MiviMex;
 using System.IO;
-using BELNOLIOCommonClasses;
 using AttestOnlineSync.Helpers;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;
 using BELNOLIO.Adk;
-using Syncfusion.Pdf.Xmp;
-using Syncfusion.Pdf.Graphics;
-using Syncfusion.Pdf.Interactive;
 using System.Runtime.Remoting.Messaging;
 using System.Diagnostics;
 

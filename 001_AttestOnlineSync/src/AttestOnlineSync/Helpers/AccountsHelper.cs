@@ -1,4 +1,3 @@
-using AttestOnline.Helpers;
 using System;
 
 namespace AttestOnlineSync.Helpers

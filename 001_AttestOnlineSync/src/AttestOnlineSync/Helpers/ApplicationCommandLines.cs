@@ -5,7 +5,6 @@ using System.Text;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
-using AttestOnline.Helpers;
 
 namespace AttestOnlineSync.Helpers
 {

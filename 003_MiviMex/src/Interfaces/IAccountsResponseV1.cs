@@ -1,0 +1,9 @@
+namespace MiviMex.Interfaces
+{
+    /// <summary>
+    /// Interface för AccountsResponse
+    /// </summary>
+    public interface IAccountsResponseV1
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace MiviMex.Interfaces
+{
+    /// <summary>
+    /// Interface för BookingYearResponse
+    /// </summary>
+    public interface IBookingYearResponseV1
+    {
+    }
+}

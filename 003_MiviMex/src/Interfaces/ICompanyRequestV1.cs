@@ -1,0 +1,9 @@
+namespace MiviMex.Interfaces
+{
+    /// <summary>
+    /// Interface för CompanyRequest
+    /// </summary>
+    public interface ICompanyRequestV1
+    {
+    }
+}

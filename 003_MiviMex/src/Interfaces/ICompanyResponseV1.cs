@@ -1,0 +1,9 @@
+namespace MiviMex.Interfaces
+{
+    /// <summary>
+    /// Interface för CompanyResponse
+    /// </summary>
+    public interface ICompanyResponseV1
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace MiviMex.Interfaces
+{
+    /// <summary>
+    /// Interface för SuppliersResponse
+    /// </summary>
+    public interface ISuppliersResponseV1
+    {
+    }
+}
