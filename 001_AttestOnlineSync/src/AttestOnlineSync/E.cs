@@ -1,8 +1,6 @@
-namespace AttestOnlineSync
+namespace E
 {
-    public class E
-    {
-        public class AOL
+        namespace AOL
         {
             public enum AOLAccountsResponseResults
             {
@@ -136,13 +134,19 @@ namespace AttestOnlineSync
                 OK = 1, //DBResponseType.OK
 
                 [System.ComponentModel.Description("Misslyckades")]
-                Failed = 100
+                Failed = 100,
+
+                [System.ComponentModel.Description("Leverantörer exporterade")]
+                Exported = 2,
+
+                [System.ComponentModel.Description("Leverantörer kunde inte exporteras")]
+                Other = 101
             }
 
         }
 
 
-        public class Visma
+        namespace Visma
         {
 
             public enum VismaAccountFilters
@@ -249,5 +253,4 @@ namespace AttestOnlineSync
             }
 
         }
-    }
 }

@@ -115,7 +115,7 @@ namespace AttestOnlineSync.Controllers
                     // example, if PDF and DOCUMENT are checked and the invoice has only a PDF
                     // attachment, the count is 1.
                     var missing = vismaAttachmentTypes.Count(x => !item.Attachments.Contains(x));
-                    item.Value.Invoice.MissingDocument = missing;
+                    item.Value.MissingDocument = missing;
                 }
 
                 return vismaAttachmentTypes;
@@ -330,7 +330,7 @@ namespace AttestOnlineSync.Controllers
                     // Booking years and accounts are only exported when the profile has accounts
                     // selected.
                     if (p.Accounts?.Length > 0)
-                        res.ExportBookingYears = await ExportBookingYears();
+                        res.ExportBookingYears = await ExportBookingYears(p);
                     else
                         LogController.Instance.ItemInfo("Inga konton valda, hoppar bokföringsår");
                 }
@@ -348,7 +348,7 @@ namespace AttestOnlineSync.Controllers
                 try
                 {
                     if (p.Accounts?.Length > 0)
-                        res.ExportAccounts = await ExportAccounts();
+                        res.ExportAccounts = await ExportAccounts(p);
                     else
                         LogController.Instance.ItemInfo("Inga konto valda, hoppar konton");
                 }
@@ -364,7 +364,7 @@ namespace AttestOnlineSync.Controllers
 
                 try
                 {
-                    res.ExportProjects = await ExportProjects();
+                    res.ExportProjects = await ExportProjects(p);
                 }
                 catch (UnauthorizedAccessException)
                 {
@@ -377,7 +377,7 @@ namespace AttestOnlineSync.Controllers
 
                 try
                 {
-                    res.ExportProfitCentres = await ExportProfitCentres();
+                    res.ExportProfitCentres = await ExportProfitCentres(p);
                 }
                 catch (UnauthorizedAccessException)
                 {
@@ -458,9 +458,9 @@ namespace AttestOnlineSync.Controllers
                     if (p.ExportSuppliers || p.Suppliers.Count > 0)
                     {
                         if (p.Suppliers.Count > 0)
-                            res.ExportSuppliers = await ExportSuppliers(p.Suppliers);
+                            res.ExportSuppliers = await ExportSuppliers(p.Suppliers, p);
                         else if (p.ExportSuppliers)
-                            res.ExportSuppliers = await ExportSuppliers(null);
+                            res.ExportSuppliers = await ExportSuppliers(null, p);
                     }
 
                 }

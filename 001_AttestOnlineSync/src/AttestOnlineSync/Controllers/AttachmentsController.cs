@@ -46,7 +46,7 @@ namespace AttestOnlineSync.Controllers
                 {
                     string filename = Path.Combine(invoicefolder, f.DOKUMENT.Replace(".xml", ".pdf"));
                     {
-                        var attachment = AttachmentModel.CreateFromPDF(invoiceNumber: f.LF_LOEPNR, filenames: new string[] { filename });
+                        var attachment = AttachmentModel.CreateFromPDF(invnr: f.LF_LOEPNR, fullpaths: new string[] { filename });
                         pdfs.AddRange(attachment);
                     }
                 }
@@ -100,7 +100,7 @@ namespace AttestOnlineSync.Controllers
 
                     // Runs even when no file matched, so CreateFromPDF must accept an empty name
                     // list.
-                    var attachments = AttachmentModel.CreateFromPDF(invoiceNumber: invoice, filenames: filenames);
+                    var attachments = AttachmentModel.CreateFromPDF(invnr: invoice, fullpaths: filenames);
                     pdfs.AddRange(attachments);
 
                 }
@@ -171,7 +171,7 @@ namespace AttestOnlineSync.Controllers
                     {
                         LogController.Log.Info($"Levfakturanr:{invoice} har bilagor med namn:{string.Join(",", filenames)}");
                     }
-                    var attachments = AttachmentModel.CreateFromSupplement(invoiceNumber: invoice, filenames: filenames);
+                    var attachments = AttachmentModel.CreateFromSupplement(invnr: invoice, fullpaths: filenames);
                     files.AddRange(attachments);
                     
                 }
@@ -274,7 +274,7 @@ namespace AttestOnlineSync.Controllers
                 {
                     string filename = Path.Combine(picturefolder, f.FILENAME);
                     {
-                        var attachment = AttachmentModel.CreateFromPDF(invoiceNumber: f.LF_LOEPNR, filenames: new string[] { filename });
+                        var attachment = AttachmentModel.CreateFromPDF(invnr: f.LF_LOEPNR, fullpaths: new string[] { filename });
                         pdfs.AddRange(attachment);
                     }
                 }
@@ -300,7 +300,7 @@ namespace AttestOnlineSync.Controllers
             // Must run before GetSQLHelper so the helper connects to this profile's company
             // database.
             InitDefaultSQLHelperProfile.InitDefaultSQLHelper(p);
-            using (ODBCHelper helper = BELNOLIO.Adk.AdkUtils.GetSQLHelper(true))
+            using (BELNOLIO.Helpers.ODBC.ODBCHelper helper = BELNOLIO.Adk.AdkUtils.GetSQLHelper(true))
             {
                 OleDbConnection con = helper.Connection;
 

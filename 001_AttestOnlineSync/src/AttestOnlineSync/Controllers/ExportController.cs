@@ -753,7 +753,7 @@ namespace AttestOnlineSync.Controllers
         {
             MiviMex.Models.SupplierInvoicesRequestModelV1 ret = new MiviMex.Models.SupplierInvoicesRequestModelV1();
             var si = vinv.Invoices.Select(x => x.ConvertToAOL(accdict, otheraccounts)).ToList();
-            ret.Data = si;
+            ret.Data = si.ToList<MiviMex.Interfaces.ISupplierInvoicesRequestV1>();
             return ret;
         }
 

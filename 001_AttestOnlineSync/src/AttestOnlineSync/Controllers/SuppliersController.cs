@@ -58,7 +58,7 @@ namespace AttestOnlineSync.Controllers
 
                 using (DataTable dt = new DataTable())
                 {
-                    using (ODBCHelper odbc = BELNOLIO.Adk.AdkUtils.GetSQLHelper(true))
+                    using (BELNOLIO.Helpers.ODBC.ODBCHelper odbc = BELNOLIO.Adk.AdkUtils.GetSQLHelper(true))
                     {
                         // The parameter list stays empty, so nothing is added to the command.
                         var parameters = new List<OleDbParameter>();

@@ -485,9 +485,8 @@ namespace AttestOnlineSync.Dialogs
                 Enabled = false;
                 SuspendLayout();
 
-                // manualInvocation marks this as a run from the manual tab rather than part of a
-                // full synchronisation.
-                var r = await ApplicationController.ImportCertified(manualInvocation: true);
+                // A run from the manual tab writes back safely, unlike a full synchronisation.
+                var r = await ApplicationController.ImportCertified(safe: true);
 
                 this.bscertifiedmanual.DataSource = r.Rows;
             }
@@ -526,13 +525,13 @@ namespace AttestOnlineSync.Dialogs
                     {
                         Invoices = modelItems.Select(x => x.Src).ToList()
                     };
-                    // The second argument, true, is the manual-invocation flag.
+                    // The second argument, true, marks the invoices as exported the safe way.
                     var r = await ApplicationController.ExportSupplierInvoices(null, true, i);
                     this.bsinvoicesmanual.DataSource = r.Rows;
                 }
                 else
                 {
-                    var r = await ApplicationController.ExportSupplierInvoices(manualInvocation: true);
+                    var r = await ApplicationController.ExportSupplierInvoices(safe: true);
                     this.bsinvoicesmanual.DataSource = r.Rows;
                 }
 
@@ -568,7 +567,7 @@ namespace AttestOnlineSync.Dialogs
 
                 // Only the document numbers of the chosen rows are sent. The checkbox state is
                 // passed as the debug flag for this run only.
-                var r = await ApplicationController.ExportAttachments(selectedAttachments: l.Select(x => x.DocumentNumber).ToArray(), exportDebug: cbExportAttDebug.Checked);
+                var r = await ApplicationController.ExportAttachments(invs: l.Select(x => x.DocumentNumber).ToArray(), debug: cbExportAttDebug.Checked);
                 this.bsattachmentsmanual.DataSource = r.Rows;
             }
             catch (Exception err)

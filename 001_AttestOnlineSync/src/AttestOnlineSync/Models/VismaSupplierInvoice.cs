@@ -148,7 +148,7 @@ namespace AttestOnlineSync.Models
                 {
                     // Accounts are only set when this invoice has an entry; otherwise h.Accounts
                     // keeps whatever the service model starts with.
-                    h.Accounts = d.Select(x => x.ConvertToAOL()).ToList();
+                    h.Accounts = d.Select(x => x.ConvertToAOL()).ToList<MiviMex.Interfaces.ISupplierInvoiceAccountsV1>();
                 }
             }
 

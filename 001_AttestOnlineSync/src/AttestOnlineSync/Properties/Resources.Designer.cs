@@ -466,6 +466,15 @@ namespace AttestOnlineSync.Properties {
         /// <summary>
         ///   Looks up a localized string.
         /// </summary>
+        internal static string aol_updatemodifiedrow_sql {
+            get {
+                return ResourceManager.GetString("aol_updatemodifiedrow_sql", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
         internal static string aol_verify_anm {
             get {
                 return ResourceManager.GetString("aol_verify_anm", resourceCulture);

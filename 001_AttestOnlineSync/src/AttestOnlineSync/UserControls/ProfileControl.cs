@@ -83,7 +83,7 @@ namespace AttestOnlineSync.UserControls
                 DataSource, "ExportedField", true, DataSourceUpdateMode.OnPropertyChanged));
 
             // SQL
-            CBSQLAuthMode.DataSource = BELNOLIO.Adk.EnumHelper.ToList(prof.CompanySQLAuthMode.GetType());
+            CBSQLAuthMode.DataSource = Helpers.EnumHelper.ToList(prof.CompanySQLAuthMode.GetType());
             CBSQLAuthMode.DisplayMember = "Value";
             CBSQLAuthMode.ValueMember = "Key";
             // These three bindings use the default update mode, so the profile changes only when

@@ -377,7 +377,7 @@ namespace BELNOLIO.Logging
             Log.Info(categoryname);
         }
 
-        public void CategoryClose(string categoryname)
+        public void CategoryClose(string categoryname = "")
         {
             if (OnNewCategoryStop != null)
             {
