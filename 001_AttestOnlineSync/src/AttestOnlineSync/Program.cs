@@ -19,6 +19,7 @@ namespace AttestOnlineSync
             Application.SetCompatibleTextRenderingDefault(false);
 
             AssemblyLocator.Init();
+            log4net.GlobalContext.Properties["DataPath"] = Globals.Instance.GetCommonDataDir();
             LogController.Init();
 
             var args = Environment.GetCommandLineArgs();
