@@ -164,7 +164,7 @@ namespace AttestOnlineSync.Tests
                 Assert.Equal("5010|P2|10", s.Sql("select konto || '|' || projekt || '|' || resenh from levfktrad where doknr = 1001 and radnr = 2"));
                 Assert.Equal("Ok enligt avtal", s.Sql("select lokalanm from levfkt where loepnr = 1002"));
                 Assert.Equal("0|exporterad till attestonline", s.Sql("select attest || '|' || anm3 from levfkt where loepnr = 1003"));
-                Assert.Equal(new[] { 1003 }, VismaController.GetSupplierInvoicesToCertify(s.Profile).Rows.Select(x => x.Loepnr.Value));
+                Assert.Equal(new[] { 1003, 1005 }, VismaController.GetSupplierInvoicesToCertify(s.Profile).Rows.Select(x => x.Loepnr.Value).ToArray());
             }
         }
 
