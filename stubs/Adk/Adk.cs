@@ -34,7 +34,7 @@ namespace AdkNet4Wrapper
             var server = File.ReadAllLines(ini).Select(l => l.Trim())
                 .Where(l => l.StartsWith("Server=", StringComparison.OrdinalIgnoreCase))
                 .Select(l => l.Substring(7)).FirstOrDefault();
-            var file = Path.Combine(server ?? "", Path.GetFileName(companyPath.TrimEnd('/', '\\')) + ".sqlite");
+            var file = Path.Combine(server ?? "", companyPath.TrimEnd('/', '\\').Split('/', '\\').Last() + ".sqlite");
             if (!File.Exists(file))
                 throw new AdkException("Företagets databas hittades inte: " + file);
             var con = new SqliteConnection("Data Source=" + file + ";Version=3;");

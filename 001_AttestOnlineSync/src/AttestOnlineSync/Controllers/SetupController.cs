@@ -216,7 +216,7 @@ namespace AttestOnlineSync.Controllers
             if (string.IsNullOrEmpty(firstProfile.APIKey))
                 firstProfile.APIKey = vismaSetupConfig.AOL_ApiKey;
 
-            if (firstProfile.SupplierInvoiceStartNumber == 0)
+            if ((firstProfile.SupplierInvoiceStartNumber ?? 0) == 0)
                 firstProfile.SupplierInvoiceStartNumber = vismaSetupConfig.AOL_startnr;
 
             if (!string.IsNullOrEmpty(vismaSetupConfig.CompanyPath))

@@ -47,7 +47,8 @@ namespace AttestOnlineSync.Dialogs
             Controls.Add(split);
             Controls.Add(menu);
             MainMenuStrip = menu;
-            Load += (s, e) => AppForm.Show();
+            Load += (s, e) => { AppForm.Show(); LogController.Instance.StartLog(); };
+            FormClosing += (s, e) => LogController.Instance.EndLog();
 
             var lc = LogController.Instance;
             lc.OnNewCategoryStart += (s, e) => Add("== " + e.Message);

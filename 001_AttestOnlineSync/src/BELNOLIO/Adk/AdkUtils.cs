@@ -1,6 +1,7 @@
 using System;
 using System.Data.OleDb;
 using System.IO;
+using System.Linq;
 using AttestOnlineSync;
 using BELNOLIO.Helpers;
 using BELNOLIO.Helpers.ODBC;
@@ -66,7 +67,7 @@ namespace BELNOLIO.Adk
             {
                 ["Provider"] = "SQLOLEDB",
                 ["Data Source"] = AttestOnlineSync.Properties.Settings.Default.SqlServer,
-                ["Initial Catalog"] = Path.GetFileName(companyPath.TrimEnd('\\', '/'))
+                ["Initial Catalog"] = companyPath.TrimEnd('\\', '/').Split('\\', '/').Last()
             };
             if (mode == IntegrationSqlAuthModes.Windows || string.IsNullOrEmpty(user))
                 b["Integrated Security"] = "SSPI";
