@@ -24,8 +24,9 @@ namespace MiviMex.Services
                         fileStream.Write(buffer, 0, bytesRead);
                 }
             }
-            // The request is only completed here; an error status surfaces as a WebException.
-            req.GetResponse();
+            // The request is only completed here; an error status surfaces as a WebException. The
+            // response is closed so its connection is free for the next upload.
+            req.GetResponse().Close();
         }
     }
 }

@@ -700,9 +700,8 @@ namespace AttestOnlineSync.Controllers
                     return new ViewModelResultsSupplierInvoice();
                 }
 
-                // Both values are passed into the conversion as an empty dictionary and a null
-                // array.
-                var docnrar = new Dictionary<string, List<ODBCAccountsModel>>();
+                // With AttachAccounts the accounts on each invoice's rows go with the invoice.
+                var docnrar = (p.AttachAccounts ?? false) ? VismaController.GetAccountsForInvoices(p, invtoexp) : new Dictionary<string, List<ODBCAccountsModel>>();
                 ODBCAccountsModel[] otheraccounts = null;
 
                 MiviMex.Models.SupplierInvoicesRequestModelV1 invreq = new MiviMex.Models.SupplierInvoicesRequestModelV1();

@@ -55,6 +55,18 @@ namespace AttestOnlineSync.Controllers
             }
         }
 
+        /// <summary>
+        /// Kontona på fakturornas rader, per löpnummer
+        /// </summary>
+        public static Dictionary<string, List<ODBCAccountsModel>> GetAccountsForInvoices(Profile p, VismaSupplierInvoices invs)
+        {
+            var nrs = invs.Invoices.Select(x => (object)Convert.ToInt32(x.Head.LOEPNR)).ToArray();
+            if (nrs.Length == 0)
+                return new Dictionary<string, List<ODBCAccountsModel>>();
+            return Read<ODBCAccountsModel>(p, string.Format(Res.aol_konto_levfkt_sql, string.Join(",", nrs.Select(x => "?"))), nrs)
+                .GroupBy(x => x.doknr).ToDictionary(x => x.Key, x => x.ToList());
+        }
+
         public static IEnumerable<ODBCProfitCentresModel> GetAllProfitCentres(Profile p)
         {
             return Read<ODBCProfitCentresModel>(p, Res.resenh_sql);

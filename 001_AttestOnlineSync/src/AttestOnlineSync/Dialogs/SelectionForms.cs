@@ -19,13 +19,13 @@ namespace AttestOnlineSync.Dialogs
     /// </summary>
     public abstract class SelectionForm<T> : Form
     {
-        private readonly Func<T, bool> isSelected;
+        private readonly string checkProperty;
         protected readonly DataGridView Grid = new DataGridView();
         protected BindingList<T> Items = new BindingList<T>();
 
-        protected SelectionForm(string title, Func<T, bool> isSelected)
+        protected SelectionForm(string title, string checkProperty)
         {
-            this.isSelected = isSelected;
+            this.checkProperty = checkProperty;
             Text = title;
             Width = 900;
             Height = 500;
@@ -45,9 +45,17 @@ namespace AttestOnlineSync.Dialogs
             Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             Grid.DataBindingComplete += (s, e) =>
             {
+                // The selection column is a check box (also for bool?), the rest is read only
+                var column = Grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.DataPropertyName == checkProperty);
+                if (column != null && !(column is DataGridViewCheckBoxColumn))
+                {
+                    Grid.Columns.Insert(column.Index, new DataGridViewCheckBoxColumn { DataPropertyName = checkProperty, HeaderText = column.HeaderText, Name = checkProperty });
+                    Grid.Columns.Remove(column);
+                }
                 foreach (DataGridViewColumn c in Grid.Columns)
-                    c.ReadOnly = c.ValueType != typeof(bool) && c.ValueType != typeof(bool?);
+                    c.ReadOnly = c.DataPropertyName != checkProperty;
             };
+            Grid.CurrentCellDirtyStateChanged += (s, e) => Grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             Controls.Add(Grid);
             Controls.Add(buttons);
             Load += async (s, e) =>
@@ -71,14 +79,15 @@ namespace AttestOnlineSync.Dialogs
             get
             {
                 Grid.EndEdit();
-                return Items.Where(isSelected).ToArray();
+                var property = typeof(T).GetProperty(checkProperty);
+                return Items.Where(x => Equals(property.GetValue(x), true)).ToArray();
             }
         }
     }
 
     public class SelectInvoicesToExportForm : SelectionForm<SelectInvoiceToExportModelItem>
     {
-        public SelectInvoicesToExportForm() : base("Välj fakturor att exportera", x => x.Selected == true) { }
+        public SelectInvoicesToExportForm() : base("Välj fakturor att exportera", nameof(SelectInvoiceToExportModelItem.Selected)) { }
 
         protected override async Task<IEnumerable<SelectInvoiceToExportModelItem>> LoadItems()
         {
@@ -90,7 +99,7 @@ namespace AttestOnlineSync.Dialogs
 
     public class SelectAttachmentsToExportForm : SelectionForm<SelectAttachmentsToExportModelItem>
     {
-        public SelectAttachmentsToExportForm() : base("Välj fakturor vars bilagor ska exporteras", x => x.Selected) { }
+        public SelectAttachmentsToExportForm() : base("Välj fakturor vars bilagor ska exporteras", nameof(SelectAttachmentsToExportModelItem.Selected)) { }
 
         protected override async Task<IEnumerable<SelectAttachmentsToExportModelItem>> LoadItems()
         {
@@ -102,7 +111,7 @@ namespace AttestOnlineSync.Dialogs
 
     public class SelectAccountsToExportForm : SelectionForm<SelectAccountToExportModelItem>
     {
-        public SelectAccountsToExportForm() : base("Välj konton att exportera", x => x.Selected) { }
+        public SelectAccountsToExportForm() : base("Välj konton att exportera", nameof(SelectAccountToExportModelItem.Selected)) { }
 
         public Profile Profile { get; set; }
 
@@ -122,7 +131,7 @@ namespace AttestOnlineSync.Dialogs
 
     public class SelectSuppliersToExportForm : SelectionForm<SupplierModel>
     {
-        public SelectSuppliersToExportForm() : base("Välj leverantörer att exportera", x => x.IsSelected) { }
+        public SelectSuppliersToExportForm() : base("Välj leverantörer att exportera", nameof(SupplierModel.IsSelected)) { }
 
         public Profile Profile { get; set; }
 
