@@ -193,7 +193,7 @@ namespace ApprovalService
                 case "POST api/booking-year":
                     return Store(c, "bookingYears", Rows(req), r => (string)r["year"]);
                 case "POST api/profit-center":
-                    return Store(c, "profitCentres", Rows(req), r => (string)r["booking_year"] + "/" + (string)r["profit_center"]);
+                    return Store(c, "profitCentres", Rows(req), r => string.IsNullOrEmpty((string)r["profit_center"]) ? null : (string)r["booking_year"] + "/" + (string)r["profit_center"]);
                 case "POST api/suppliers":
                     var suppliers = Rows(req);
                     Store(c, "suppliers", suppliers, r => (string)r["id"]);
@@ -283,8 +283,11 @@ namespace ApprovalService
 
         private static Tuple<int, byte[], string> Store(JObject c, string part, JArray rows, Func<JToken, string> key)
         {
-            foreach (var r in rows)
-                c[part][key(r) ?? throw new ArgumentException("nyckel saknas")] = r;
+            var keyed = rows.Select(r => Tuple.Create(key(r), r)).ToList();
+            if (keyed.Any(x => string.IsNullOrEmpty(x.Item1)))
+                throw new ArgumentException("nyckel saknas");
+            foreach (var x in keyed)
+                c[part][x.Item1] = x.Item2;
             return Json(200, new { status = "success" });
         }
 

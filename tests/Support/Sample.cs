@@ -70,6 +70,17 @@ namespace AttestOnlineSync.Tests
         /// <summary>What the approval-service stand-in holds for the sample company.</summary>
         public JObject Held => Server.Company(Key);
 
+        /// <summary>Approves, comments, changes or removes an invoice in the stand-in, as the service's users do.</summary>
+        public void Approve(int loepnr, int status, string comment = null, string modified = "[]")
+        {
+            using (var web = new System.Net.WebClient())
+            {
+                web.Headers["Authorization"] = "Bearer " + Key;
+                web.UploadString(Profile.Endpoint + "stub/approve", "{\"loepnr\": " + loepnr + ", \"status\": " + status
+                    + ", \"comment\": " + Newtonsoft.Json.JsonConvert.SerializeObject(comment) + ", \"modified\": " + modified + "}");
+            }
+        }
+
         /// <summary>One value from the sample company's database.</summary>
         public string Sql(string query)
         {
