@@ -103,7 +103,7 @@ namespace AttestOnlineSync.Tests
 
         private static string FindRoot()
         {
-            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            var dir = new DirectoryInfo(Path.GetDirectoryName(typeof(Sample).Assembly.Location));
             while (!dir.GetFiles("AttestOnlineSync.slnx").Any())
                 dir = dir.Parent;
             return dir.FullName;
