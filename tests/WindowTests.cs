@@ -1,0 +1,73 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AttestOnlineSync.Dialogs;
+using BELNOLIO.Logging;
+using Xunit;
+
+namespace AttestOnlineSync.Tests
+{
+    /// <summary>
+    /// The main window under Xvfb: MainForm hosting AppForm and the log view, and the synchronize button.
+    /// </summary>
+    public class WindowTests
+    {
+        private static T Control<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private static void Pump(Func<bool> done)
+        {
+            var watch = Stopwatch.StartNew();
+            do
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(60), "timed out");
+            }
+            while (!done());
+        }
+
+        [Fact]
+        public void TheMainWindowShowsTheProfileAndTheLog()
+        {
+            using (var s = new Sample())
+            {
+                var main = MainForm.Instance;
+                main.Show();
+                Pump(() => main.AppForm.Visible);
+                var combo = Control<ComboBox>(main.AppForm, "cbProfile");
+                Assert.Contains(s.Profile, combo.Items.Cast<object>());
+
+                LogController.Instance.ItemInfo("Hej från testet");
+                Pump(() => main.LogView.Items.Cast<string>().Any(x => x.EndsWith("Hej från testet")));
+            }
+        }
+
+        [Fact]
+        public void SynchronizeFillsTheResultTabsAndPicksTheFirstWithResults()
+        {
+            using (var s = new Sample())
+            {
+                Globals.Instance.Settings.ShowInvoicesToExport = false;
+                Globals.Instance.Settings.DisableUploadingOfLogs = true;
+                var main = MainForm.Instance;
+                main.Show();
+                var app = main.AppForm;
+                Pump(() => app.Visible);
+
+                Control<Button>(app, "button1").PerformClick();
+                Pump(() => app.Enabled);
+
+                var tabs = Control<TabControl>(app, "tabControlSynchronize");
+                Assert.Same(Control<TabPage>(app, "tabExportInvoices"), tabs.SelectedTab);
+                Assert.Equal(3, Control<DataGridView>(app, "dgResultInvoices").Rows.Count);
+                Assert.Equal("N/A", Control<Label>(app, "lAccountsResult").Text);
+                Assert.Equal("Resultatenheter exporterades utan problem", Control<Label>(app, "lProfitCentreResult").Text);
+                Assert.NotNull((string)s.Held["clientVersion"]);
+            }
+        }
+    }
+}
