@@ -34,6 +34,19 @@ namespace AttestOnlineSync.Tests
         }
 
         [Fact]
+        public async Task TheInvoiceListShowsAttachmentLettersAndMissingTypes()
+        {
+            using (var s = new Sample())
+            {
+                s.Profile.CheckPDF = true;
+                s.Profile.CheckDocument = true;
+                s.Profile.CheckSupplementedPDF = true;
+                var items = (await ApplicationController.GetInvoicesToExport()).Items;
+                Assert.Equal(new[] { "1001:BDP:0", "1002:P:2", "1003:P:2" }, items.Select(x => $"{x.DocumentNumber}:{x.Attachments}:{x.MissingDocument}").ToArray());
+            }
+        }
+
+        [Fact]
         public async Task ARefusedKeyEndsTheExportAndMarksNothing()
         {
             using (var s = new Sample())

@@ -92,7 +92,7 @@ namespace AttestOnlineSync.DataTypes
         public string CompanyPath
         {
             get { return this.companyPath; }
-            set { this.companyPath = value; FirePropertyChanged("companyPath"); }
+            set { this.companyPath = value; FirePropertyChanged("CompanyPath"); }
         }
 
 

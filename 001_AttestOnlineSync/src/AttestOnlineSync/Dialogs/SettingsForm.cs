@@ -62,6 +62,10 @@ namespace AttestOnlineSync.Dialogs
         {
             if (p == null)
                 return;
+            // An unset check box counts as unchecked; Mono's bindings cannot show a null value
+            foreach (var flag in typeof(Profile).GetProperties().Where(x => x.PropertyType == typeof(bool?) && x.CanWrite))
+                if (flag.GetValue(p) == null)
+                    flag.SetValue(p, false);
             Globals.Instance.SetCurrentProfile(p);
             profileList.SelectedItem = p;
             profilePanel.Controls.Clear();

@@ -1,0 +1,150 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AttestOnlineSync.Controllers;
+using AttestOnlineSync.DataTypes;
+using AttestOnlineSync.Dialogs;
+using AttestOnlineSync.UserControls;
+using Xunit;
+
+namespace AttestOnlineSync.Tests
+{
+    /// <summary>
+    /// The settings window with its user controls, the connection tests and the help entries.
+    /// </summary>
+    public class SettingsTests
+    {
+        private static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        private static void Pump(Func<bool> done)
+        {
+            var watch = Stopwatch.StartNew();
+            do
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(30), "timed out");
+            }
+            while (!done());
+        }
+
+        [Fact]
+        public void AProfileAddedAndEditedInTheWindowIsSavedAndReadBack()
+        {
+            using (var s = new Sample())
+            using (var f = new SettingsForm())
+            {
+                f.Show();
+                Pump(() => f.ProfileControl?.DataSource == s.Profile);
+                var profiles = f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Profiles>().Single();
+                Field<Button>(profiles, "button1").PerformClick();
+                Pump(() => f.ProfileControl.DataSource != s.Profile && Field<TextBox>(f.ProfileControl, "tbApikey").DataBindings.Count > 0);
+                var pc = f.ProfileControl;
+                Assert.Contains(pc.DataSource, Globals.Instance.Profiles);
+
+                Field<TextBox>(pc, "tbApikey").Text = "key2";
+                pc.DataSource.CompanyPath = s.Company; // as the folder picker sets it
+                foreach (var (box, value) in new[] { ("TBSQLUsername", "aol"), ("TBSQLPassword", "sqlpass") })
+                {
+                    Field<TextBox>(pc, box).Text = value;
+                    Field<TextBox>(pc, box).DataBindings[0].WriteValue();
+                }
+                f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Button>().Single(b => b.Text == "Spara").PerformClick();
+
+                var saved = File.ReadAllText(Path.Combine(s.DataPath, "AttestOnlineSync.config"));
+                Assert.DoesNotContain("sqlpass", saved);
+                Globals.Instance.Load();
+                var back = Globals.Instance.Profiles.Single(p => p.APIKey == "key2");
+                Assert.Equal(s.Company, back.CompanyPath);
+                Assert.Equal("sqlpass", back.CompanySQLPassword);
+            }
+        }
+
+        [Fact]
+        public void AccountsAndSuppliersChosenInTheDialogsEndUpOnTheProfile()
+        {
+            using (var s = new Sample())
+            using (var host = new Form())
+            {
+                var pc = new ProfileControl { DataSource = s.Profile };
+                host.Controls.Add(pc);
+                host.Show();
+                Choose<SelectAccountsToExportForm>(() => Field<Button>(pc, "btnSelectAccounts").PerformClick(), "4010");
+                Choose<SelectSuppliersToExportForm>(() => Field<Button>(pc, "btnSelectSuppliers").PerformClick(), "10", "30");
+
+                Assert.Equal("4010/2025", string.Join(",", s.Profile.Accounts.Select(a => a.Number + "/" + a.YearId)));
+                Assert.Equal(new[] { "10", "30" }, s.Profile.Suppliers.Select(x => x.SupplierNr).ToArray());
+                Globals.Instance.Load();
+                Assert.Equal(2, Globals.Instance.Profiles.Single().Suppliers.Count);
+            }
+        }
+
+        /// <summary>Opens a selection dialog through its button, checks the rows with the given keys and clicks OK.</summary>
+        private static void Choose<T>(Action open, params string[] keys) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (o, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                var items = dialog == null ? null : (System.Collections.IList)typeof(T).BaseType.GetField("Items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                if (items == null || items.Count == 0)
+                    return;
+                timer.Stop();
+                foreach (var item in items)
+                {
+                    var key = item.GetType().GetProperty(item is Models.SupplierModel ? "SupplierNr" : "AccountNumber").GetValue(item).ToString();
+                    item.GetType().GetProperty(item is Models.SupplierModel ? "IsSelected" : "Selected").SetValue(item, keys.Contains(key));
+                }
+                ((Button)dialog.AcceptButton).PerformClick();
+            };
+            timer.Start();
+            open();
+            timer.Dispose();
+        }
+
+        [Fact]
+        public void TestConnectionsReportTheCompanyOrTheError()
+        {
+            using (var s = new Sample())
+            {
+                var ok = ApplicationController.TestConnections(s.Profile);
+                Assert.Equal(("Exempelbolaget AB", "OK", "OK"), (ok.CompanyName, ok.APIResult, ok.OLEDBResult));
+
+                s.Profile.CompanyPassword = "fel";
+                s.Profile.CompanySQLPassword = "fel";
+                var bad = ApplicationController.TestConnections(s.Profile);
+                Assert.StartsWith("Fel: Felaktigt användarnamn eller lösenord", bad.APIResult);
+                Assert.StartsWith("Fel: Login failed for user 'aol'", bad.OLEDBResult);
+            }
+        }
+
+        [Fact]
+        public void TheManualIsDownloadedIntoTheDataFolder()
+        {
+            using (var s = new Sample())
+            {
+                Directory.CreateDirectory(Path.Combine(s.ServiceData, "downloads"));
+                File.WriteAllText(Path.Combine(s.ServiceData, "downloads", "manual.pdf"), "%PDF manual");
+                Directory.CreateDirectory(s.DataPath);
+                var proxy = WebRequest.DefaultWebProxy;
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + s.Server.Port);
+                try
+                {
+                    try { ApplicationController.DownloadAndOpenManual(); }
+                    catch (System.ComponentModel.Win32Exception) { } // no PDF viewer on this machine
+                    Assert.Equal("%PDF manual", File.ReadAllText(Path.Combine(s.DataPath, "manual.pdf")));
+                }
+                finally
+                {
+                    WebRequest.DefaultWebProxy = proxy;
+                }
+            }
+        }
+    }
+}
