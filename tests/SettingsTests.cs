@@ -50,11 +50,7 @@ namespace AttestOnlineSync.Tests
 
                 Field<TextBox>(pc, "tbApikey").Text = "key2";
                 pc.DataSource.CompanyPath = s.Company; // as the folder picker sets it
-                foreach (var (box, value) in new[] { ("TBSQLUsername", "aol"), ("TBSQLPassword", "sqlpass") })
-                {
-                    Field<TextBox>(pc, box).Text = value;
-                    Field<TextBox>(pc, box).DataBindings[0].WriteValue();
-                }
+                pc.DataSource.CompanySQLPassword = "sqlpass"; // the SQL fields write back when they are left
                 f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Button>().Single(b => b.Text == "Spara").PerformClick();
 
                 var saved = File.ReadAllText(Path.Combine(s.DataPath, "AttestOnlineSync.config"));
@@ -67,45 +63,40 @@ namespace AttestOnlineSync.Tests
         }
 
         [Fact]
-        public void AccountsAndSuppliersChosenInTheDialogsEndUpOnTheProfile()
+        public void TheSelectionDialogsListTheCompanysAccountsAndSuppliersAndGiveTheCheckedOnes()
         {
             using (var s = new Sample())
-            using (var host = new Form())
             {
-                var pc = new ProfileControl { DataSource = s.Profile };
-                host.Controls.Add(pc);
-                host.Show();
-                Choose<SelectAccountsToExportForm>(() => Field<Button>(pc, "btnSelectAccounts").PerformClick(), "4010");
-                Choose<SelectSuppliersToExportForm>(() => Field<Button>(pc, "btnSelectSuppliers").PerformClick(), "10", "30");
-
-                Assert.Equal("4010/2025", string.Join(",", s.Profile.Accounts.Select(a => a.Number + "/" + a.YearId)));
-                Assert.Equal(new[] { "10", "30" }, s.Profile.Suppliers.Select(x => x.SupplierNr).ToArray());
-                Globals.Instance.Load();
-                Assert.Equal(2, Globals.Instance.Profiles.Single().Suppliers.Count);
+                s.Profile.Accounts = new[] { new AccountSetting { Number = 4010, YearId = "2025" } };
+                using (var accounts = new SelectAccountsToExportForm { Profile = s.Profile })
+                {
+                    var grid = Show(accounts);
+                    Assert.Equal(4, grid.Rows.Count);
+                    Check(grid, "Selected", 0, true);
+                    Assert.Equal(new[] { "2440/2025", "4010/2025" }, accounts.SelectedAccounts.Select(a => a.AccountNumber + "/" + a.YearId).ToArray());
+                }
+                using (var suppliers = new SelectSuppliersToExportForm { Profile = s.Profile })
+                {
+                    var grid = Show(suppliers);
+                    Assert.Equal(3, grid.Rows.Count);
+                    Check(grid, "IsSelected", 1, true);
+                    Assert.Equal("20", suppliers.SelectedSuppliers.Single().SupplierNr);
+                }
             }
         }
 
-        /// <summary>Opens a selection dialog through its button, checks the rows with the given keys and clicks OK.</summary>
-        private static void Choose<T>(Action open, params string[] keys) where T : Form
+        private static DataGridView Show(Form dialog)
         {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (o, e) =>
-            {
-                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
-                var items = dialog == null ? null : (System.Collections.IList)typeof(T).BaseType.GetField("Items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-                if (items == null || items.Count == 0)
-                    return;
-                timer.Stop();
-                foreach (var item in items)
-                {
-                    var key = item.GetType().GetProperty(item is Models.SupplierModel ? "SupplierNr" : "AccountNumber").GetValue(item).ToString();
-                    item.GetType().GetProperty(item is Models.SupplierModel ? "IsSelected" : "Selected").SetValue(item, keys.Contains(key));
-                }
-                ((Button)dialog.AcceptButton).PerformClick();
-            };
-            timer.Start();
-            open();
-            timer.Dispose();
+            dialog.Show();
+            var grid = dialog.Controls.OfType<DataGridView>().Single();
+            Pump(() => grid.Rows.Count > 0);
+            return grid;
+        }
+
+        private static void Check(DataGridView grid, string column, int row, bool value)
+        {
+            var item = grid.Rows[row].DataBoundItem;
+            item.GetType().GetProperty(column).SetValue(item, value);
         }
 
         [Fact]

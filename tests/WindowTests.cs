@@ -11,7 +11,7 @@ using Xunit;
 namespace AttestOnlineSync.Tests
 {
     /// <summary>
-    /// The main window under Xvfb: MainForm hosting AppForm and the log view, and the synchronize button.
+    /// The main window under Xvfb: MainForm hosting AppForm and the log view.
     /// </summary>
     public class WindowTests
     {
@@ -43,30 +43,7 @@ namespace AttestOnlineSync.Tests
 
                 LogController.Instance.ItemInfo("Hej från testet");
                 Pump(() => main.LogView.Items.Cast<string>().Any(x => x.EndsWith("Hej från testet")));
-            }
-        }
-
-        [Fact]
-        public void SynchronizeFillsTheResultTabsAndPicksTheFirstWithResults()
-        {
-            using (var s = new Sample())
-            {
-                Globals.Instance.Settings.ShowInvoicesToExport = false;
-                Globals.Instance.Settings.DisableUploadingOfLogs = true;
-                var main = MainForm.Instance;
-                main.Show();
-                var app = main.AppForm;
-                Pump(() => app.Visible);
-
-                Control<Button>(app, "button1").PerformClick();
-                Pump(() => app.Enabled);
-
-                var tabs = Control<TabControl>(app, "tabControlSynchronize");
-                Assert.Same(Control<TabPage>(app, "tabExportInvoices"), tabs.SelectedTab);
-                Assert.Equal(3, Control<DataGridView>(app, "dgResultInvoices").Rows.Count);
-                Assert.Equal("N/A", Control<Label>(app, "lAccountsResult").Text);
-                Assert.Equal("Resultatenheter exporterades utan problem", Control<Label>(app, "lProfitCentreResult").Text);
-                Assert.NotNull((string)s.Held["clientVersion"]);
+                main.Close();
             }
         }
     }

@@ -16,7 +16,7 @@ namespace AttestOnlineSync.Dialogs
         private static MainForm instance;
         private readonly ListBox log = new ListBox { Dock = DockStyle.Fill, HorizontalScrollbar = true, IntegralHeight = false };
 
-        public static MainForm Instance => instance ?? (instance = new MainForm());
+        public static MainForm Instance => instance != null && !instance.IsDisposed ? instance : (instance = new MainForm());
 
         public AppForm AppForm { get; }
 
@@ -50,13 +50,46 @@ namespace AttestOnlineSync.Dialogs
             Load += (s, e) => { AppForm.Show(); LogController.Instance.StartLog(); };
             FormClosing += (s, e) => LogController.Instance.EndLog();
 
+            Subscribe(true);
+        }
+
+        /// <summary>
+        /// Loggens händelser visas som rader så länge fönstret finns
+        /// </summary>
+        private void Subscribe(bool on)
+        {
             var lc = LogController.Instance;
-            lc.OnNewCategoryStart += (s, e) => Add("== " + e.Message);
-            lc.OnNewCategoryStop += (s, e) => { if (!string.IsNullOrEmpty(e.Message)) Add("== " + e.Message + " - Slut"); };
-            lc.OnNewMessage += (s, e) => Add(e.Message);
-            lc.OnItemInfo += (s, e) => Add(e.Message);
-            lc.OnItemWarning += (s, e) => Add("Varning: " + e.Message);
-            lc.OnItemError += (s, e) => Add("Fel: " + e.Message + (e.Exception != null ? " (" + e.Exception.Message + ")" : ""));
+            if (on)
+            {
+                lc.OnNewCategoryStart += OnCategoryStart;
+                lc.OnNewCategoryStop += OnCategoryStop;
+                lc.OnNewMessage += OnMessage;
+                lc.OnItemInfo += OnInfo;
+                lc.OnItemWarning += OnWarning;
+                lc.OnItemError += OnError;
+            }
+            else
+            {
+                lc.OnNewCategoryStart -= OnCategoryStart;
+                lc.OnNewCategoryStop -= OnCategoryStop;
+                lc.OnNewMessage -= OnMessage;
+                lc.OnItemInfo -= OnInfo;
+                lc.OnItemWarning -= OnWarning;
+                lc.OnItemError -= OnError;
+            }
+        }
+
+        private void OnCategoryStart(object s, NewCategoryEventArgs e) => Add("== " + e.Message);
+        private void OnCategoryStop(object s, NewCategoryEventArgs e) { if (!string.IsNullOrEmpty(e.Message)) Add("== " + e.Message + " - Slut"); }
+        private void OnMessage(object s, NewMessageEventArgs e) => Add(e.Message);
+        private void OnInfo(object s, ItemInfoEventArgs e) => Add(e.Message);
+        private void OnWarning(object s, ItemWarningEventArgs e) => Add("Varning: " + e.Message);
+        private void OnError(object s, ItemErrorEventArgs e) => Add("Fel: " + e.Message + (e.Exception != null ? " (" + e.Exception.Message + ")" : ""));
+
+        protected override void Dispose(bool disposing)
+        {
+            Subscribe(false);
+            base.Dispose(disposing);
         }
 
         private void Add(string line)

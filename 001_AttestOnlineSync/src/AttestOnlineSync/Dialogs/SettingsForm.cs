@@ -88,10 +88,10 @@ namespace AttestOnlineSync.Dialogs
             }
         }
 
-        protected override void OnFormClosed(FormClosedEventArgs e)
+        protected override void Dispose(bool disposing)
         {
             Globals.Instance.Profiles.ListChanged -= OnProfilesChanged;
-            base.OnFormClosed(e);
+            base.Dispose(disposing);
         }
     }
 }
