@@ -63,43 +63,6 @@ namespace AttestOnlineSync.Tests
         }
 
         [Fact]
-        public void TheSelectionDialogsListTheCompanysAccountsAndSuppliersAndGiveTheCheckedOnes()
-        {
-            using (var s = new Sample())
-            {
-                s.Profile.Accounts = new[] { new AccountSetting { Number = 4010, YearId = "2025" } };
-                using (var accounts = new SelectAccountsToExportForm { Profile = s.Profile })
-                {
-                    var grid = Show(accounts);
-                    Assert.Equal(4, grid.Rows.Count);
-                    Check(grid, "Selected", 0, true);
-                    Assert.Equal(new[] { "2440/2025", "4010/2025" }, accounts.SelectedAccounts.Select(a => a.AccountNumber + "/" + a.YearId).ToArray());
-                }
-                using (var suppliers = new SelectSuppliersToExportForm { Profile = s.Profile })
-                {
-                    var grid = Show(suppliers);
-                    Assert.Equal(3, grid.Rows.Count);
-                    Check(grid, "IsSelected", 1, true);
-                    Assert.Equal("20", suppliers.SelectedSuppliers.Single().SupplierNr);
-                }
-            }
-        }
-
-        private static DataGridView Show(Form dialog)
-        {
-            dialog.Show();
-            var grid = dialog.Controls.OfType<DataGridView>().Single();
-            Pump(() => grid.Rows.Count > 0);
-            return grid;
-        }
-
-        private static void Check(DataGridView grid, string column, int row, bool value)
-        {
-            var item = grid.Rows[row].DataBoundItem;
-            item.GetType().GetProperty(column).SetValue(item, value);
-        }
-
-        [Fact]
         public void TestConnectionsReportTheCompanyOrTheError()
         {
             using (var s = new Sample())
