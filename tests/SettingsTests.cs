@@ -19,21 +19,6 @@ namespace AttestOnlineSync.Tests
     /// </summary>
     public class SettingsTests
     {
-        private static T Field<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-
-        private static void Pump(Func<bool> done)
-        {
-            var watch = Stopwatch.StartNew();
-            do
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(30), "timed out");
-            }
-            while (!done());
-        }
-
         [Fact]
         public void AProfileAddedAndEditedInTheWindowIsSavedAndReadBack()
         {
@@ -41,14 +26,14 @@ namespace AttestOnlineSync.Tests
             using (var f = new SettingsForm())
             {
                 f.Show();
-                Pump(() => f.ProfileControl?.DataSource == s.Profile);
+                Sample.Pump(() => f.ProfileControl?.DataSource == s.Profile, 30);
                 var profiles = f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Profiles>().Single();
-                Field<Button>(profiles, "button1").PerformClick();
-                Pump(() => f.ProfileControl.DataSource != s.Profile && Field<TextBox>(f.ProfileControl, "tbApikey").DataBindings.Count > 0);
+                Sample.Field<Button>(profiles, "button1").PerformClick();
+                Sample.Pump(() => f.ProfileControl.DataSource != s.Profile && Sample.Field<TextBox>(f.ProfileControl, "tbApikey").DataBindings.Count > 0, 30);
                 var pc = f.ProfileControl;
                 Assert.Contains(pc.DataSource, Globals.Instance.Profiles);
 
-                Field<TextBox>(pc, "tbApikey").Text = "key2";
+                Sample.Field<TextBox>(pc, "tbApikey").Text = "key2";
                 pc.DataSource.CompanyPath = s.Company; // as the folder picker sets it
                 pc.DataSource.CompanySQLPassword = "sqlpass"; // the SQL fields write back when they are left
                 f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Button>().Single(b => b.Text == "Spara").PerformClick();

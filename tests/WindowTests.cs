@@ -15,21 +15,6 @@ namespace AttestOnlineSync.Tests
     /// </summary>
     public class WindowTests
     {
-        private static T Control<T>(object form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-
-        private static void Pump(Func<bool> done)
-        {
-            var watch = Stopwatch.StartNew();
-            do
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(60), "timed out");
-            }
-            while (!done());
-        }
-
         [Fact]
         public void TheMainWindowShowsTheProfileAndTheLog()
         {
@@ -37,12 +22,12 @@ namespace AttestOnlineSync.Tests
             {
                 var main = MainForm.Instance;
                 main.Show();
-                Pump(() => main.AppForm.Visible);
-                var combo = Control<ComboBox>(main.AppForm, "cbProfile");
+                Sample.Pump(() => main.AppForm.Visible);
+                var combo = Sample.Field<ComboBox>(main.AppForm, "cbProfile");
                 Assert.Contains(s.Profile, combo.Items.Cast<object>());
 
                 LogController.Instance.ItemInfo("Hej från testet");
-                Pump(() => main.LogView.Items.Cast<string>().Any(x => x.EndsWith("Hej från testet")));
+                Sample.Pump(() => main.LogView.Items.Cast<string>().Any(x => x.EndsWith("Hej från testet")));
                 main.Close();
             }
         }

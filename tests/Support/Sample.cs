@@ -101,6 +101,23 @@ namespace AttestOnlineSync.Tests
             return output;
         }
 
+        /// <summary>Runs the window message loop until done, failing after the given time.</summary>
+        public static void Pump(Func<bool> done, int seconds = 60)
+        {
+            var watch = Stopwatch.StartNew();
+            do
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(seconds), "timed out");
+            }
+            while (!done());
+        }
+
+        /// <summary>A private field of a form or control, such as one of its designer controls.</summary>
+        public static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
+
         private static string FindRoot()
         {
             var dir = new DirectoryInfo(Path.GetDirectoryName(typeof(Sample).Assembly.Location));

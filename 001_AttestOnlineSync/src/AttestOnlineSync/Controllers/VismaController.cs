@@ -60,10 +60,7 @@ namespace AttestOnlineSync.Controllers
         /// </summary>
         public static Dictionary<string, List<ODBCAccountsModel>> GetAccountsForInvoices(Profile p, VismaSupplierInvoices invs)
         {
-            var nrs = invs.Invoices.Select(x => (object)Convert.ToInt32(x.Head.LOEPNR)).ToArray();
-            if (nrs.Length == 0)
-                return new Dictionary<string, List<ODBCAccountsModel>>();
-            return Read<ODBCAccountsModel>(p, string.Format(Res.aol_konto_levfkt_sql, string.Join(",", nrs.Select(x => "?"))), nrs)
+            return ReadForInvoices<ODBCAccountsModel>(p, Res.aol_konto_levfkt_sql, invs.Invoices.Select(x => Convert.ToInt32(x.Head.LOEPNR)))
                 .GroupBy(x => x.doknr).ToDictionary(x => x.Key, x => x.ToList());
         }
 
@@ -229,10 +226,7 @@ namespace AttestOnlineSync.Controllers
         #region Dokument och anslutning
         public static ODBCDocumentModel[] GetDocumentLinksByODBC(Profile p, int[] invoices)
         {
-            if (invoices == null || invoices.Length == 0)
-                return new ODBCDocumentModel[0];
-            var sql = string.Format(Res.aol_attachments_documents_sql, string.Join(",", invoices.Select(x => "?")));
-            return Read<ODBCDocumentModel>(p, sql, invoices.Cast<object>().ToArray());
+            return ReadForInvoices<ODBCDocumentModel>(p, Res.aol_attachments_documents_sql, invoices ?? new int[0]);
         }
 
         public static Tuple<string, string> TestAPIConnection(Profile p)
@@ -383,6 +377,17 @@ namespace AttestOnlineSync.Controllers
             {
                 return cmd.ExecuteNonQuery();
             }
+        }
+
+        /// <summary>
+        /// Raderna för fakturorna: {0} i SQL-texten blir en platshållare per löpnummer; inga löpnummer, inga rader.
+        /// </summary>
+        private static T[] ReadForInvoices<T>(Profile p, string sql, IEnumerable<int> invoices) where T : new()
+        {
+            var nrs = invoices.Cast<object>().ToArray();
+            if (nrs.Length == 0)
+                return new T[0];
+            return Read<T>(p, string.Format(sql, string.Join(",", nrs.Select(x => "?"))), nrs);
         }
 
         /// <summary>
