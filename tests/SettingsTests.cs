@@ -1,10 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using AttestOnlineSync.Controllers;
 using AttestOnlineSync.DataTypes;
