@@ -24,7 +24,10 @@ namespace AttestOnlineSync.Tests
             {
                 f.Show();
                 Sample.Pump(() => f.ProfileControl?.DataSource == s.Profile, 30);
-                var profiles = f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Profiles>().Single();
+                var inner = f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>());
+                var visma = inner.OfType<VismaSettingsControl>().Single();
+                Assert.True(visma.Parent.ClientRectangle.Contains(visma.Bounds)); // both folder buttons show
+                var profiles = inner.OfType<Profiles>().Single();
                 Sample.Field<Button>(profiles, "button1").PerformClick();
                 Sample.Pump(() => f.ProfileControl.DataSource != s.Profile && Sample.Field<TextBox>(f.ProfileControl, "tbApikey").DataBindings.Count > 0, 30);
                 var pc = f.ProfileControl;
@@ -33,7 +36,7 @@ namespace AttestOnlineSync.Tests
                 Sample.Field<TextBox>(pc, "tbApikey").Text = "key2";
                 pc.DataSource.CompanyPath = s.Company; // as the folder picker sets it
                 pc.DataSource.CompanySQLPassword = "sqlpass"; // the SQL fields write back when they are left
-                f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Button>().Single(b => b.Text == "Spara").PerformClick();
+                inner.OfType<Button>().Single(b => b.Text == "Spara").PerformClick();
 
                 var saved = File.ReadAllText(Path.Combine(s.DataPath, "AttestOnlineSync.config"));
                 Assert.DoesNotContain("sqlpass", saved);

@@ -28,5 +28,31 @@ namespace AttestOnlineSync.Tests
                 main.Close();
             }
         }
+
+        [Fact]
+        public void TheInvoiceNumberDialogGivesOkOnlyForAnInteger()
+        {
+            using (var f = new InputInvoiceForm())
+            using (var closeMessage = new Timer { Interval = 300 })
+            {
+                f.Show();
+                var text = Sample.Field<TextBox>(f, "textBox1");
+                var ok = Sample.Field<Button>(f, "btnOK");
+                closeMessage.Tick += (s, e) =>
+                {
+                    foreach (var m in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
+                        m.Close();
+                };
+                closeMessage.Start();
+                text.Text = "abc";
+                ok.PerformClick();
+                Assert.NotEqual(DialogResult.OK, f.DialogResult);
+
+                text.Text = "1001";
+                ok.PerformClick();
+                Assert.Equal(DialogResult.OK, f.DialogResult);
+                Assert.Equal(1001, f.Input);
+            }
+        }
     }
 }

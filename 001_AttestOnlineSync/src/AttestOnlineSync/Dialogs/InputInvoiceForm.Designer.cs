@@ -17,6 +17,7 @@ namespace AttestOnlineSync.Dialogs
             if (int.TryParse(textBox1.Text, out input))
             {
                 Input = input;
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
             }
             else
             {
@@ -90,7 +91,6 @@ namespace AttestOnlineSync.Dialogs
             // btnOK
             // 
             this.btnOK.BackColor = System.Drawing.Color.DarkSeaGreen;
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.btnOK, "btnOK");
             this.btnOK.Name = "btnOK";
             this.btnOK.UseVisualStyleBackColor = false;

@@ -21,10 +21,10 @@ namespace AttestOnlineSync.Dialogs
         public SettingsForm()
         {
             Text = "Inställningar";
-            Size = new Size(1100, 820);
+            Size = new Size(1160, 820);
             StartPosition = FormStartPosition.CenterParent;
 
-            var left = new FlowLayoutPanel { Dock = DockStyle.Left, Width = 330, FlowDirection = FlowDirection.TopDown };
+            var left = new FlowLayoutPanel { Dock = DockStyle.Left, AutoSize = true, FlowDirection = FlowDirection.TopDown };
             left.Controls.Add(new Label { Text = "Profil", AutoSize = true });
             left.Controls.Add(profileList);
             left.Controls.Add(new Profiles());

@@ -30,9 +30,10 @@ namespace AttestOnlineSync.UserControls
             DialogResult result = folderBrowserDialog1.ShowDialog();
             if (result == DialogResult.OK)
             {
-                // Only the settings object is written; the text box follows through the binding
-                // set up on load.
+                // The settings object and the text box bound to it are both written; Mono's binding
+                // does not follow the settings' PropertyChanged.
                 Globals.Instance.Settings.CommonFiles = folderBrowserDialog1.SelectedPath;
+                TBCommonFiles.Text = folderBrowserDialog1.SelectedPath;
             }
         }
 
@@ -48,6 +49,7 @@ namespace AttestOnlineSync.UserControls
                 // The chosen folder is stored as ProgramPath, which the integration path box is
                 // bound to.
                 Globals.Instance.Settings.ProgramPath = folderBrowserDialog1.SelectedPath;
+                TBIntegrationPath.Text = folderBrowserDialog1.SelectedPath;
             }
         }
 
