@@ -58,11 +58,17 @@ namespace AttestOnlineSync.Tests
 
                 Globals.Instance.Settings.CompanyPath = s.Company;
                 Globals.Instance.Settings.CompanyUsername = "admin";
-                Globals.Instance.Settings.CompanyPassword = "hemligt";
+                Globals.Instance.Settings.CompanyPassword = "fel";
                 using (var admin = new AdminController())
                 {
+                    Assert.ThrowsAny<Exception>(() => admin.ConnectToAdk());
+                    Assert.False(admin.ConnectedToAdk);
+                    Globals.Instance.Settings.CompanyPassword = "hemligt";
                     admin.ConnectToAdk();
                     Assert.True(admin.ConnectedToAdk);
+                    admin.DisconnectFromAdk();
+                    Assert.False(admin.ConnectedToAdk);
+                    admin.ConnectToAdk();
                     Assert.Equal("Exempelbolaget AB", new PrmController().GetCompanyName());
                 }
             }

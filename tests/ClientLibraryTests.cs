@@ -102,6 +102,9 @@ namespace AttestOnlineSync.Tests
                 MiviMex.Properties.Settings.Default["DryRun"] = true;
                 await Assert.ThrowsAsync<DryRunException>(() => new SupplierInvoiceControllerV1().Post(Invoices(3), Sample.Key, s.Profile.Endpoint));
                 Assert.Equal(0, s.Held["invoices"].Count());
+                var attachments = new AttachmentsRequestModelV1();
+                attachments.Data.Add(new AttachmentRequestModel { Loepnr = 1 });
+                await Assert.ThrowsAsync<DryRunException>(() => new AttachmentsControllerV1().Post(attachments, Sample.Key, s.Profile.Endpoint));
             }
         }
 

@@ -84,6 +84,11 @@ namespace AttestOnlineSync.Tests
         {
             using (var s = new Sample())
             {
+                MiviMex.Properties.Settings.Default["DryRun"] = true;
+                Assert.Empty((await ApplicationController.ExportProjects()).Rows);
+                Assert.Empty(s.Held["projects"]);
+                MiviMex.Properties.Settings.Default["DryRun"] = false;
+
                 var res = await ApplicationController.ExportProjects();
                 Assert.Equal(new[] { "P1", "P2" }, res.Rows.Select(x => x.Project).ToArray());
                 Assert.All(res.Rows, x => Assert.Equal(1, x.Result));
@@ -101,6 +106,9 @@ namespace AttestOnlineSync.Tests
                 var second = await ApplicationController.ExportCertifiers();
                 Assert.All(second.Rows, x => Assert.Equal(AOLCertifiersResponseResults.CertifierAlreadyAdded, x.Result));
                 Assert.Equal("Lisa Testsson", (string)s.Held["certifiers"]["LT"]);
+
+                s.Profile.APIKey = "unknown";
+                await Assert.ThrowsAsync<UnauthorizedAccessException>(() => ApplicationController.ExportCertifiers());
             }
         }
     }

@@ -43,6 +43,7 @@ namespace AttestOnlineSync.Tests
             {
                 s.Profile.Accounts = new[] { new AccountSetting { Number = 4010, YearId = "2025" } };
                 s.Profile.ExportSuppliers = true;
+                Globals.Instance.SetCurrentProfile(new Profile());
                 var res = await ApplicationController.Synchronize(s.Profile);
 
                 Assert.Equal(AOLBookingYearResponseResults.OK, res.ExportBookingYears.Result);
@@ -57,6 +58,7 @@ namespace AttestOnlineSync.Tests
                 Assert.Equal(new[] { "1001", "1002", "1003" }, held["invoices"].Select(x => ((Newtonsoft.Json.Linq.JProperty)x).Name).ToArray());
                 Assert.Equal(5, held["invoices"].Sum(x => x.First["attachments"].Count()));
                 Assert.Equal(3, held["suppliers"].Count());
+                Assert.Equal("111-1111", (string)held["suppliers"]["10"]["bgiro"]);
                 Assert.Equal("3", s.Sql("select count(*) from levfkt where loepnr in (1001, 1002, 1003) and anm3 = 'exporterad till attestonline'"));
                 Assert.Equal("attesterad manuellt i visma", s.Sql("select anm3 from levfkt where loepnr = 1006"));
             }

@@ -16,9 +16,10 @@ namespace AttestOnlineSync.Tests
         [InlineData("2.0.0.0", true)]
         [InlineData("1.1.0.0", true)]
         [InlineData("1.0.1.0", true)]
-        [InlineData("1.0.0.9", false)]
+        [InlineData("1.0.0.9", true)]
+        [InlineData("1.0.0.0", false)]
         [InlineData("0.9.9.9", false)]
-        public async Task AnUpdateIsOfferedWhenMajorMinorOrThirdPartIsHigher(string version, bool offered)
+        public async Task AnUpdateIsOfferedWhenAnyPartIsHigher(string version, bool offered)
         {
             using (var s = new Sample())
             {

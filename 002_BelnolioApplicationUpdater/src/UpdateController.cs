@@ -83,6 +83,11 @@ namespace Belnolio.ApplicationUpdater
                 return true;
             }
 
+            if (currentversion.FileBuildPart == result.Release && currentversion.FilePrivatePart < result.Build)
+            {
+                return true;
+            }
+
             return false;
         }
 

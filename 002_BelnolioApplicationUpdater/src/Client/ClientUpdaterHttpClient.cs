@@ -12,7 +12,7 @@ namespace Belnolio.ApplicationUpdater.Client
     {
         public async Task<LatestClientVersionResponse> GetLatestClientVersion(string uri, string token)
         {
-            var httpClient = new HttpClient
+            using var httpClient = new HttpClient
             {
                 DefaultRequestHeaders =
                 {
@@ -20,7 +20,7 @@ namespace Belnolio.ApplicationUpdater.Client
                 }
             };
 
-            HttpResponseMessage response = await httpClient.GetAsync(new Uri(new Uri(uri), "api/latest-client-version")).ConfigureAwait(false);
+            using HttpResponseMessage response = await httpClient.GetAsync(new Uri(new Uri(uri), "api/latest-client-version")).ConfigureAwait(false);
             if(!response.IsSuccessStatusCode)
                 throw new Exception("Could not fetch latest version");
             return JsonConvert.DeserializeObject<LatestClientVersionResponse>(await response.Content.ReadAsStringAsync());
@@ -28,10 +28,11 @@ namespace Belnolio.ApplicationUpdater.Client
 
         public async Task<System.IO.Stream> DownloadFile(string uri)
         {
-            var httpClient = new HttpClient();
-            HttpResponseMessage response = await httpClient.GetAsync(new Uri(uri)).ConfigureAwait(false);
+            using var httpClient = new HttpClient();
+            using HttpResponseMessage response = await httpClient.GetAsync(new Uri(uri)).ConfigureAwait(false);
+            // The bytes are copied out, since the content's own stream closes with the response.
             if (response.StatusCode == HttpStatusCode.OK)
-                return await response.Content.ReadAsStreamAsync().ConfigureAwait(false);
+                return new System.IO.MemoryStream(await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false));
             return null;
         }
     }

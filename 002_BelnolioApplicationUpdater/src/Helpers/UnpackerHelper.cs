@@ -139,7 +139,10 @@ namespace Belnolio.ApplicationUpdater.Helpers
                     process.StartInfo.UseShellExecute = true;
                     process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                     process.Start();
-                    process.WaitForExit(this.WaitTime);
+                    if (!process.WaitForExit(this.WaitTime))
+                    {
+                        throw new Exception(string.Format("Utility did not finish within {0:d} ms", this.WaitTime));
+                    }
                     if (process.ExitCode != 0)
                     {
                         throw new Exception(string.Format("Incorrect exitcode from utility {0:d}", process.ExitCode));

@@ -15,10 +15,7 @@ namespace MiviMex.Controllers
     /// </summary>
     public class AccountsControllerV1 : Setter, IController<AccountsResponseModelV1, AccountsRequestModelV1>
     {
-        /// <summary>
-        /// The trailing space is part of the path and is escaped when the URI is built.
-        /// </summary>
-        private static string POST_URI = "api/accounts ";
+        private static string POST_URI = "api/accounts";
 
         public async Task<AccountsResponseModelV1> Post(AccountsRequestModelV1 c, string token, string uri)
         {

@@ -57,10 +57,11 @@ namespace MiviMex.Controllers
                     {
                         // i is zero-based, so the first batch is logged as #0.
                         logger.Debug(string.Format("Unable to process request #{0} of {1}. Aborting. You need to send the attachments manually.", i, requests.Length), e);
+                        throw;
                     }
                 }
 
-                // Merges the rows from every successful batch into one response, in batch order.
+                // Merges the rows from every batch into one response, in batch order.
                 var result = new AttachmentsResponseModelV1()
                 {
                     Data = models.SelectMany(x => x.Data).ToList()
@@ -85,7 +86,7 @@ namespace MiviMex.Controllers
         /// </summary>
         public async Task<AttachmentsResponseModelV1> Attach(List<S3ObjectUploadItemResponse> att, string token, string uri)
         {
-            var client = new HttpClient
+            using var client = new HttpClient
             {
                 DefaultRequestHeaders =
                 {
@@ -93,7 +94,7 @@ namespace MiviMex.Controllers
                 }
             };
             // The body has no JSON media type, so StringContent sends text/plain.
-            HttpResponseMessage resp = await client.PostAsync(new Uri(new Uri(uri), ATTACH_SIGNED_UPLOAD_TO_INVOICE), new StringContent(JsonConvert.SerializeObject(att)));
+            using HttpResponseMessage resp = await client.PostAsync(new Uri(new Uri(uri), ATTACH_SIGNED_UPLOAD_TO_INVOICE), new StringContent(JsonConvert.SerializeObject(att)));
             if (resp.IsSuccessStatusCode)
                 return JsonConvert.DeserializeObject<AttachmentsResponseModelV1>(await resp.Content.ReadAsStringAsync());
             return new AttachmentsResponseModelV1();
@@ -132,7 +133,7 @@ namespace MiviMex.Controllers
         /// </summary>
         public async Task<List<S3ObjectUploadItemResponse>> Post(List<S3ObjectUploadRequest> req, string token, string uri)
         {
-            var client = new HttpClient
+            using var client = new HttpClient
             {
                 DefaultRequestHeaders =
                 {
@@ -140,7 +141,7 @@ namespace MiviMex.Controllers
                 }
             };
             // Serialised directly, without the ToJson and request logging that PostData does.
-            HttpResponseMessage resp = await client.PostAsync(new Uri(new Uri(uri), GET_SIGNED_UPLOAD_URL), new StringContent(JsonConvert.SerializeObject(req)));
+            using HttpResponseMessage resp = await client.PostAsync(new Uri(new Uri(uri), GET_SIGNED_UPLOAD_URL), new StringContent(JsonConvert.SerializeObject(req)));
 
             if (resp.IsSuccessStatusCode)
                 return JsonConvert.DeserializeObject<List<S3ObjectUploadItemResponse>>(await resp.Content.ReadAsStringAsync());

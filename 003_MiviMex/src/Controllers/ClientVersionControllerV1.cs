@@ -27,7 +27,7 @@ namespace MiviMex.Controllers
         /// </summary>
         public async Task Put(string token, string uri)
         {
-            var client = new HttpClient
+            using var client = new HttpClient
             {
                 DefaultRequestHeaders =
                 {
@@ -37,7 +37,7 @@ namespace MiviMex.Controllers
             // The path has no leading slash, so it is appended to the base URI's last segment; the
             // base must end in "/" or its last segment is replaced. The body has no JSON media
             // type, so StringContent sends text/plain.
-            HttpResponseMessage resp = await client.PutAsync(new Uri(new Uri(uri), PUT_CLIENT_VERSION), new StringContent(JsonConvert.SerializeObject(new ClientVersionRequest() { SyncVersion = ((AssemblyFileVersionAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyFileVersionAttribute), false)).Version })));
+            using HttpResponseMessage resp = await client.PutAsync(new Uri(new Uri(uri), PUT_CLIENT_VERSION), new StringContent(JsonConvert.SerializeObject(new ClientVersionRequest() { SyncVersion = ((AssemblyFileVersionAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyFileVersionAttribute), false)).Version })));
 
             if (!resp.IsSuccessStatusCode)
             {

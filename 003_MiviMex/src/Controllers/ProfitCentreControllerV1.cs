@@ -15,10 +15,7 @@ namespace MiviMex.Controllers
     /// </summary>
     public class ProfitCentreControllerV1 : Setter, IController<ProfitCentresResponseModelV1, ProfitCentresRequestModelV1>
     {
-        /// <summary>
-        /// The trailing space is part of the path and is escaped when the URI is built.
-        /// </summary>
-        private static string POST_URI = "api/profit-center ";
+        private static string POST_URI = "api/profit-center";
 
         public async Task<ProfitCentresResponseModelV1> Post(ProfitCentresRequestModelV1 c, string token, string uri)
         {

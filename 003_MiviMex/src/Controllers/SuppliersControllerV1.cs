@@ -14,7 +14,7 @@ namespace MiviMex.Controllers
     /// </summary>
     public class SuppliersControllerV1 : Setter
     {
-        private static string POST_URI = "api/suppliers ";
+        private static string POST_URI = "api/suppliers";
 
         /// <summary>
         /// Huvudmetoden för PostSuppliers

@@ -43,8 +43,8 @@ namespace MiviMex.Helpers
                 var starttime = DateTime.Now;
                 // Sets TLS 1.2 for the whole process on every call, not just for this request.
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                // A new client is made per call and never disposed.
-                var httpclient = new HttpClient();
+                // A new client is made per call and disposed with it.
+                using var httpclient = new HttpClient();
                 httpclient.BaseAddress = uri;
                 httpclient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
                 httpclient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));

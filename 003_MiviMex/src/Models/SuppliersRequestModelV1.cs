@@ -41,7 +41,7 @@ namespace MiviMex.Models
         [JsonProperty("country")]
         public string Country { get; set; }
 
-        [JsonProperty("bgrio")]
+        [JsonProperty("bgiro")]
         public string BankGiro { get; set; }
 
         [JsonProperty("pgiro")]

@@ -41,8 +41,9 @@ namespace AttestOnlineSync.Controllers
                 if (ConnectedToAdk)
                     return;
 
-                db = new AdkUtils(null);
-                ConnectToAdk(db);
+                var adk = new AdkUtils(null);
+                ConnectToAdk(adk);
+                db = adk;
             }
             catch (Exception exc)
             {
@@ -57,9 +58,8 @@ namespace AttestOnlineSync.Controllers
             {
                 if (ConnectedToAdk)
                 {
-                    // The handle is kept after disconnecting, so ConnectedToAdk stays true; only
-                    // Dispose clears it.
                     DisconnectFromAdk(db);
+                    db = null;
                 }
             }
             catch (Exception exc)

@@ -183,7 +183,7 @@ namespace AttestOnlineSync.Controllers
             {
                 p = ProfileHelper.GetProfile(p);
 
-                return await ImportController.ImportCertified(p, true);
+                return await ImportController.ImportCertified(p, safe);
             }
             catch (Exception ex)
             {
@@ -391,6 +391,10 @@ namespace AttestOnlineSync.Controllers
                 try
                 {
                     res.ExportCertifiers = await ExportCertifiers(p);
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    throw;
                 }
                 catch (Exception ex)
                 {

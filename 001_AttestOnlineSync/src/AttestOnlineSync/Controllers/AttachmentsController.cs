@@ -33,7 +33,7 @@ namespace AttestOnlineSync.Controllers
         public static AttachmentModel[] GetPDFForInvoices(Profile p, int[] invoices)
         {
             // The first block reads EDI rows of type "Fakt" and swaps the stored ".xml" name for
-            // ".pdf" in the auto-invoice folder. Any failure there is dropped, so the regex scan
+            // ".pdf" in the auto-invoice folder. Any failure there is logged, and the regex scan
             // below still runs.
             List<AttachmentModel> pdfs = new List<AttachmentModel>();
             try
@@ -51,9 +51,9 @@ namespace AttestOnlineSync.Controllers
                     }
                 }
             }
-            catch
+            catch (Exception e)
             {
-                //swallow this exception
+                LogController.Instance.ItemError("Kunde inte hämta ut pdf för EDI-fakturor", e);
             }
 
             // Matches only the base invoice PDF, e.g. "Invoice_1042_2025_03_21T12_27_02_820". The

@@ -97,7 +97,7 @@ namespace AttestOnlineSync.Controllers
                 LogController.Instance.ItemInfo($"Exporterar {projreq.Data.Count} projekt");
                 resp = await new ProjectsControllerV1().Post(projreq, p.APIKey, p.Endpoint);
             }
-            catch (DryRunException drex)
+            catch (MiviMex.Exceptions.DryRunException drex)
             {
                 LogController.Instance.ItemInfo($"Exporterade inga projekt då inställningen DryRun är aktiverad");
             }
@@ -445,6 +445,7 @@ namespace AttestOnlineSync.Controllers
                 catch (Exception ex)
                 {
                     LogController.Instance.ItemError("Kunde inte exportera attestanter till Attest Online", ex);
+                    throw;
                 }
                 return ViewModelResultsExportCertifiers.CreateFrom(resp, cs);
 
@@ -590,6 +591,7 @@ namespace AttestOnlineSync.Controllers
         /// </summary>
         internal static async Task<AttachmentsModel> GetInvoicesWithAttachments(Profile p)
         {
+            LogController.Instance.CategoryOpen("Hämtar fakturor med bilagor - Start");
             int[] inv;
             try
             {
@@ -608,8 +610,6 @@ namespace AttestOnlineSync.Controllers
             }
             finally
             {
-                // This closes a log category that this method never opens, so it closes the
-                // caller's category.
                 LogController.Instance.CategoryClose();
             }
         }

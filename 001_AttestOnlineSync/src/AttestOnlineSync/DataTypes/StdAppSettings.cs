@@ -101,11 +101,8 @@ namespace AttestOnlineSync.DataTypes
         public static List<StdAppSettings> DeserializeFromXML(string filename)
         {
             XmlSerializer s = new XmlSerializer(typeof(List<StdAppSettings>));
-            TextReader r = new StreamReader(filename);
-            List<StdAppSettings> loadedItems = (List<StdAppSettings>)s.Deserialize(r);
-            r.Close();
-
-            return loadedItems;
+            using (TextReader r = new StreamReader(filename))
+                return (List<StdAppSettings>)s.Deserialize(r);
         }
 
         internal void AddProfile(Profile profile)

@@ -58,12 +58,14 @@ namespace AttestOnlineSync.Dialogs
             this.bsprojectsmanual.DataSource = typeof(Models.View.Projects.ViewModelProjectsExportsRow);
             this.dgExportProjectsManual.DataSource = this.bsprojectsmanual;
 
-            this.bscertifiers.DataSource = typeof(Models.View.Certifiers.ViewModelResultsExportCertifiersRow);
-            this.dgExportCertifiersManual.DataSource = this.bscertifiers;
+            this.bscertifiersmanual.DataSource = typeof(Models.View.Certifiers.ViewModelResultsExportCertifiersRow);
+            this.dgExportCertifiersManual.DataSource = this.bscertifiersmanual;
 
         }
 
         object LicenseRegisterService;
+
+        private readonly BindingSource bscertifiersmanual = new BindingSource();
 
         /// <summary>
         /// #1d5a96 is RGB 29,90,150, the same blue the designer sets as ForeColor on labels and
@@ -194,11 +196,11 @@ namespace AttestOnlineSync.Dialogs
             Graphics g = e.Graphics;
             TabPage currenttab = tabControlManual.TabPages[e.Index];
 
-            StringFormat sf = new StringFormat();
+            using StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Center;
 
             RectangleF tabtextarea = new RectangleF(e.Bounds.X, e.Bounds.Y + (2), e.Bounds.Width, e.Bounds.Height - (2));
-            SolidBrush forecolor = new SolidBrush(Color.Beige);
+            using SolidBrush forecolor = new SolidBrush(Color.Beige);
 
             // #cce0cc is the fill for the selected tab in this control and in
             // tabControlSynchronize.
@@ -210,7 +212,8 @@ namespace AttestOnlineSync.Dialogs
             }
 
             g.FillRectangle(forecolor, e.Bounds);
-            g.DrawString(currenttab.Text, tabControlManual.Font, new SolidBrush(ourBlue), tabtextarea, sf);
+            using (var textBrush = new SolidBrush(ourBlue))
+                g.DrawString(currenttab.Text, tabControlManual.Font, textBrush, tabtextarea, sf);
         }
 
         private void tabControlSynchronize_DrawItem(object sender, DrawItemEventArgs e)
@@ -218,11 +221,11 @@ namespace AttestOnlineSync.Dialogs
             Graphics g = e.Graphics;
             TabPage currenttab = tabControlSynchronize.TabPages[e.Index];
 
-            StringFormat sf = new StringFormat();
+            using StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Center;
 
             RectangleF tabtextarea = new RectangleF(e.Bounds.X, e.Bounds.Y + (2), e.Bounds.Width, e.Bounds.Height - (2));
-            SolidBrush forecolor = new SolidBrush(Color.Beige);
+            using SolidBrush forecolor = new SolidBrush(Color.Beige);
 
             Color TabBarText = ColorTranslator.FromHtml("#1d5a96");
             Color TabBackColor = ColorTranslator.FromHtml("#cce0cc");
@@ -233,7 +236,8 @@ namespace AttestOnlineSync.Dialogs
             }
 
             g.FillRectangle(forecolor, e.Bounds);
-            g.DrawString(currenttab.Text, tabControlSynchronize.Font, new SolidBrush(TabBarText), tabtextarea, sf);
+            using (var textBrush = new SolidBrush(TabBarText))
+                g.DrawString(currenttab.Text, tabControlSynchronize.Font, textBrush, tabtextarea, sf);
         }
 
         private void tabControl1_DrawItem(object sender, DrawItemEventArgs e)
@@ -241,11 +245,11 @@ namespace AttestOnlineSync.Dialogs
             Graphics g = e.Graphics;
             TabPage currenttab = tabControl.TabPages[e.Index];
 
-            StringFormat sf = new StringFormat();
+            using StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Center;
 
             RectangleF tabtextarea = new RectangleF(e.Bounds.X, e.Bounds.Y + (2), e.Bounds.Width, e.Bounds.Height - (2));
-            SolidBrush forecolor = new SolidBrush(Color.Beige);
+            using SolidBrush forecolor = new SolidBrush(Color.Beige);
 
             Color TabBarText = ColorTranslator.FromHtml("#1d5a96");
 
@@ -256,7 +260,8 @@ namespace AttestOnlineSync.Dialogs
             }
 
             g.FillRectangle(forecolor, e.Bounds);
-            g.DrawString(currenttab.Text, tabControl.Font, new SolidBrush(TabBarText), tabtextarea, sf);
+            using (var textBrush = new SolidBrush(TabBarText))
+                g.DrawString(currenttab.Text, tabControl.Font, textBrush, tabtextarea, sf);
             // This sets SizeMode again on every paint of a tab.
             tabControl.SizeMode = TabSizeMode.Normal;
         }
@@ -350,7 +355,7 @@ namespace AttestOnlineSync.Dialogs
                 if (Globals.Instance.Settings.ShowInvoicesToExport)
                 {
 
-                    var f = new SelectInvoicesToExportForm();
+                    using var f = new SelectInvoicesToExportForm();
                     f.Icon = MainForm.Instance.Icon;
                     // Closing the dialog with Cancel stops the run before anything is sent. Any
                     // other result goes on with the selection.
@@ -378,6 +383,7 @@ namespace AttestOnlineSync.Dialogs
                 if (r == null)
                 {
                     MessageBox.Show("Resultatet är tomt, kolla loggen för fel");
+                    return;
                 }
 
 
@@ -513,7 +519,7 @@ namespace AttestOnlineSync.Dialogs
 
                     // This is the same selection step as in the full sync. Cancel ends the handler
                     // before any export, and finally still re-enables the form.
-                    var f = new SelectInvoicesToExportForm();
+                    using var f = new SelectInvoicesToExportForm();
                     if (f.ShowDialog() ==
                         DialogResult.Cancel)
                     {
@@ -554,7 +560,7 @@ namespace AttestOnlineSync.Dialogs
             {
                 Enabled = false;
                 SuspendLayout();
-                var f = new SelectAttachmentsToExportForm();
+                using var f = new SelectAttachmentsToExportForm();
                 f.Icon = MainForm.Instance.Icon;
                 // The dialog result is not checked, so only the selection decides what happens. A
                 // null or empty selection returns without exporting.
@@ -613,7 +619,7 @@ namespace AttestOnlineSync.Dialogs
                 Enabled = false;
                 SuspendLayout();
                 var r = await ApplicationController.ExportCertifiers();
-                this.bscertifiers.DataSource = r.Rows;
+                this.bscertifiersmanual.DataSource = r.Rows;
             }
             catch (Exception exception)
             {

@@ -27,9 +27,12 @@ namespace AttestOnlineSync.Helpers
         private static Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
             Assembly assembly;
+            bool cached;
+            lock (assemblies)
+                cached = assemblies.TryGetValue(args.Name, out assembly);
             // A name already loaded comes back from the cache; otherwise only the wrapper is
             // searched for, and every other name gets null so normal resolution fails.
-            if (!assemblies.TryGetValue(args.Name, out assembly))
+            if (!cached)
             {
                 if (args.Name.Contains("AdkNet4Wrapper,"))
                 {
@@ -73,7 +76,8 @@ namespace AttestOnlineSync.Helpers
         private static void CurrentDomain_AssemblyLoad(object sender, AssemblyLoadEventArgs args)
         {
             Assembly asm = args.LoadedAssembly;
-            assemblies[asm.FullName] = asm;
+            lock (assemblies)
+                assemblies[asm.FullName] = asm;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace AttestOnlineSync.Helpers
         /// </summary>
         public static void Stop(string servicename)
         {
-            ServiceController ctrl = new ServiceController();
+            using ServiceController ctrl = new ServiceController();
             ctrl.ServiceName = servicename;
             try
             {
@@ -33,7 +33,7 @@ namespace AttestOnlineSync.Helpers
         /// </summary>
         public static void Start(String servicename)
         {
-            ServiceController ctrl = new ServiceController(servicename);
+            using ServiceController ctrl = new ServiceController(servicename);
             try
             {
                 TimeSpan timeout = new TimeSpan(0, 0, 30);

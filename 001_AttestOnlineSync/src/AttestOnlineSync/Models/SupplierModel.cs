@@ -24,10 +24,7 @@ namespace AttestOnlineSync.Models
         public string City { get; set; }
         [JsonProperty("country")]
         public string Country { get; set; }
-        /// <summary>
-        /// The key is spelled "bgrio" on the wire; it must stay matching the other side.
-        /// </summary>
-        [JsonProperty("bgrio")]
+        [JsonProperty("bgiro")]
         public string BankGiro { get; set; }
         [JsonProperty("pgiro")]
         public string PGiro { get; set; }

@@ -6,10 +6,9 @@ namespace AttestOnlineSync.Models
     {
         public VismaSupplierInvoiceCertifyModels()
         {
-            // The list holds the collection type itself, not VismaSupplierInvoiceCertifyModel.
-            Rows = new List<VismaSupplierInvoiceCertifyModels>();
+            Rows = new List<VismaSupplierInvoiceCertifyModel>();
         }
-        public List<VismaSupplierInvoiceCertifyModels> Rows { get; set; }
+        public List<VismaSupplierInvoiceCertifyModel> Rows { get; set; }
     }
 
     public class VismaSupplierInvoiceCertifyModel

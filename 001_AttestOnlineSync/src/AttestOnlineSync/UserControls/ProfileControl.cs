@@ -149,8 +149,8 @@ namespace AttestOnlineSync.UserControls
                 // Records the connection string used for this test in EnvInfo under "ODBC".
                 EnvInfo.Add("ODBC", AdkUtils.GetCurrentCompanyConnectionString(false));
 
-                // A failed SQL query is shown in the result box instead of a dialog. Only setup
-                // failures reach the outer MessageBox.
+                // The result box is bound to the profile's VismaName, so a failed SQL query is
+                // shown in a dialog and not in the box.
                 try
                 {
                     this.tbSQLResult.Text = AdkUtils.GetCompanyNameFromSQL();
@@ -160,7 +160,7 @@ namespace AttestOnlineSync.UserControls
                 }
                 catch (Exception e1)
                 {
-                    this.tbSQLResult.Text = e1.Message;
+                    MessageBox.Show("Kunde inte hämta företagsnamn via SQL: " + e1.Message);
                 }
             }
             catch (Exception ex)
@@ -177,7 +177,7 @@ namespace AttestOnlineSync.UserControls
 
         private void btnSelectAccounts_Click(object sender, EventArgs e)
         {
-            var selectAccountsToExportForm = new SelectAccountsToExportForm();
+            using var selectAccountsToExportForm = new SelectAccountsToExportForm();
             selectAccountsToExportForm.Profile = DataSource;
             // Cancelling leaves the profile's accounts and suppliers untouched and skips saving.
             if (selectAccountsToExportForm.ShowDialog() != DialogResult.OK)
@@ -201,7 +201,7 @@ namespace AttestOnlineSync.UserControls
 
         private void btnSelectSuppliers_Click(object sender, EventArgs e)
         {
-            var selectSuppliersToExportForm = new SelectSuppliersToExportForm();
+            using var selectSuppliersToExportForm = new SelectSuppliersToExportForm();
             selectSuppliersToExportForm.Profile = DataSource;
             if (selectSuppliersToExportForm.ShowDialog() != DialogResult.OK)
             {

@@ -1,4 +1,5 @@
 using AttestOnlineSync.DataTypes;
+using BELNOLIO.Logging;
 using System;
 using System.Windows.Forms;
 
@@ -15,12 +16,12 @@ namespace AttestOnlineSync.UserControls
         {
             try
             {
-                // Any exception from adding the profile is swallowed, so a failed add leaves no
-                // message and no log entry.
                 Globals.Instance.AddProfile(new Profile());
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogController.Instance.ItemError("Kunde inte lägga till profil", ex);
+                MessageBox.Show("Kunde inte lägga till profil: " + ex.Message);
             }
         }
     }

@@ -43,8 +43,8 @@ namespace BELNOLIO.Application
         /// false if not.</returns>
         public override bool Equals(object obj)
         {
-            if (obj != null && obj.GetType() == typeof(CommandLineParams))
-                return GetHashCode() == obj.GetHashCode();
+            if (obj is CommandLineParams other && obj.GetType() == typeof(CommandLineParams))
+                return Register == other.Register && VismaPath == other.VismaPath && DocumentNumber == other.DocumentNumber;
             else
                 return base.Equals(obj);
         }

@@ -30,7 +30,7 @@ namespace BELNOLIO.DynamicMenu
                 }
                 catch(Exception ex)
                 {
-                    throw new Exception("Unable to load XML file");
+                    throw new Exception("Unable to load XML file", ex);
                 }
                 
                 var elements = xmlDoc.Descendants("Menu").ToArray();
@@ -79,6 +79,10 @@ namespace BELNOLIO.DynamicMenu
                     throw new Exception("Kunde inte flytta tempfil");
                 }
                 return;
+            }
+            catch (MenuItemExistsException)
+            {
+                throw;
             }
             catch(Exception ex)
             {

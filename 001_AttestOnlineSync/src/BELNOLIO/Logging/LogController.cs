@@ -116,7 +116,7 @@ namespace BELNOLIO.Logging
         /// </summary>
         public void OpenAdmin()
         {
-            CategoryClose(MessageAdminOpen);
+            CategoryOpen(MessageAdminOpen);
         }
 
         /// <summary>

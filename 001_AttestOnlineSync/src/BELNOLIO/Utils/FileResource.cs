@@ -35,6 +35,12 @@ namespace BELNOLIO.Utils
 
         public void Dispose()
         {
+            try
+            {
+                File.Delete(this.filename);
+            }
+            catch { ; }
+            GC.SuppressFinalize(this);
         }
 
         #endregion
