@@ -93,15 +93,8 @@ namespace Belnolio.ApplicationUpdater
 
         public async Task FetchUpdate(string appId, string tempfolder)
         {
-            var existingFile = Path.GetFileName(DownloadUri);
-            existingFile = Path.Combine(tempfolder, existingFile);
-            FoundFiles = new[] { existingFile };
-
-            string url = DownloadUri;
-
-            string localFilename = Path.GetFileName(url);
-
-            localFilename = Path.Combine(tempfolder, localFilename);
+            string localFilename = Path.Combine(tempfolder, Path.GetFileName(DownloadUri));
+            FoundFiles = new[] { localFilename };
 
             try
             {
@@ -128,7 +121,7 @@ namespace Belnolio.ApplicationUpdater
         }
         public string GetWorkFolder(string appId, bool ensureEmpty)
         {
-            var dir = System.IO.Path.GetTempPath();
+            var dir = Path.GetTempPath();
             dir = Path.Combine(dir, appId);
 
 

@@ -106,10 +106,10 @@ namespace Belnolio.ApplicationUpdater.Helpers
                 {
                     XmlReaderSettings settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
                     XmlReader reader = XmlReader.Create(ReadFileStream, settings);
-                    UpdateInstructionModel[] l_Instructions = (UpdateInstructionModel[])SerializerObj.Deserialize(reader);
-                    if (l_Instructions != null && l_Instructions.Length > 0)
+                    UpdateInstructionModel[] instructions = (UpdateInstructionModel[])SerializerObj.Deserialize(reader);
+                    if (instructions != null && instructions.Length > 0)
                     {
-                        this.Instructions = l_Instructions[0];
+                        this.Instructions = instructions[0];
                     }
                 }
                 finally
@@ -178,16 +178,15 @@ namespace Belnolio.ApplicationUpdater.Helpers
 
         public string[] GetPFFiles(string folder)
         {
-            string lp_Folder = Path.Combine(this.WorkFolder, folder);
-            if (!Directory.Exists(lp_Folder))
+            string folderPath = Path.Combine(this.WorkFolder, folder);
+            if (!Directory.Exists(folderPath))
             {
                 return new string[0];
             }
-            string lp_legacy = Path.Combine(this.WorkFolder, folder);
-            string[] files = Directory.GetFiles(lp_Folder, @"*.*", SearchOption.AllDirectories);
+            string[] files = Directory.GetFiles(folderPath, @"*.*", SearchOption.AllDirectories);
             for (int file = 0; file < files.Length; file++)
             {
-                files[file] = ToRelativePath(lp_legacy, files[file]);
+                files[file] = ToRelativePath(folderPath, files[file]);
             }
             return files;
 
