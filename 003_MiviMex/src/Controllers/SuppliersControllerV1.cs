@@ -71,14 +71,12 @@ namespace MiviMex.Controllers
         {
             try
             {
-                var result = new SuppliersRequestModelV1();
                 // An explicit argument wins over the setting, including an explicit 0.
                 var batches = numbatches ?? Properties.Settings.Default.ExportSuppliersMaxSize;
 
                 // Zero disables splitting, and the original request object itself is returned.
                 if (batches == 0)
                 {
-                    result.Data = req.Data;
                     return new SuppliersRequestModelV1[] { req };
                 }
 

@@ -39,7 +39,7 @@ namespace MiviMex.Generics
                 // how callers learn that.
                 if (!Properties.Settings.Default.DryRun)
                 {
-                    var data = await RequestHelper.PostData(uri, js.ToString(), token);
+                    var data = await RequestHelper.PostData(uri, js, token);
 
                     data.Serialize(string.Format("Response for type {0}", t.GetType().FullName));
 

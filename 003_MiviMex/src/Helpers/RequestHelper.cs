@@ -61,11 +61,11 @@ namespace MiviMex.Helpers
                     {
                         if (response.StatusCode == HttpStatusCode.BadRequest)
                         {
-                            throw new RequestException("An update request failed due to a bad request") { Code = response.StatusCode, Response = responseData, Uri = new Uri(uri.ToString()), RequestData = data };
+                            throw new RequestException("An update request failed due to a bad request") { Code = response.StatusCode, Response = responseData, Uri = uri, RequestData = data };
                         }
                         if (response.StatusCode == HttpStatusCode.Conflict)
                         {
-                            throw new RequestException("An update request failed due to conflict") { Code = response.StatusCode, Response = responseData, Uri = new Uri(uri.ToString()), RequestData = data };
+                            throw new RequestException("An update request failed due to conflict") { Code = response.StatusCode, Response = responseData, Uri = uri, RequestData = data };
                         }
                         if (response.StatusCode == HttpStatusCode.Unauthorized)
                         {
@@ -81,7 +81,7 @@ namespace MiviMex.Helpers
                         }
                         logger.Debug(responseData);
                         // RequestData is not set here, unlike the 400 and 409 cases.
-                        throw new RequestException("A create request failed") { Code = response.StatusCode, Response = responseData, Uri = new Uri(uri.ToString()) };
+                        throw new RequestException("A create request failed") { Code = response.StatusCode, Response = responseData, Uri = uri };
                     }
                     else
                     {

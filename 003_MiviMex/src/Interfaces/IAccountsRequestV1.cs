@@ -32,6 +32,6 @@ namespace MiviMex.Interfaces
         /// <summary>
         /// Resultatenhet är valfri
         /// </summary>
-         bool ProfitCentredOptional { get; set; }
+         bool ProfitCentreOptional { get; set; }
     }
 }

@@ -42,7 +42,7 @@ namespace MiviMex.Models
         public bool ProfitCentreRequired { get; set; }
         
         [JsonProperty("profit_center_optional")]
-        public bool ProfitCentredOptional { get; set; }
+        public bool ProfitCentreOptional { get; set; }
     }
 
     public class CertifiersRequestModelV1  : Request<CertifierRequestModel, CertifiersRequestModelV1>

@@ -31,7 +31,7 @@ namespace MiviMex.Models
                 if (j.status.ToUpper() == "SUCCESS")
                 {
                     resp.Success = true;
-                    if (j.Summary.ToString().Contains("Number of rows"))
+                    if (j.Summary.Contains("Number of rows"))
                     {
                         var splitParams = new[] { ":" };
                         // A summary like "Number of rows: 12" gives split[1] = " 12", so the text

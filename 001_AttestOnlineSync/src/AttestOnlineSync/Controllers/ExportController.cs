@@ -641,7 +641,7 @@ namespace AttestOnlineSync.Controllers
                     Number = x.AccountNumber,
                     YearId = x.YearId,
                     ProfitCentreRequired = x.ProfitCentreRequired,
-                    ProfitCentredOptional = x.ProfitCentreOptional,
+                    ProfitCentreOptional = x.ProfitCentreOptional,
                     ProjectOptional = x.ProjectOptional,
                     ProjectRequired = x.ProjectRequired
                 }).ToList()

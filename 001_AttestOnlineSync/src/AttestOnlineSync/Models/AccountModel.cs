@@ -53,7 +53,7 @@ namespace AttestOnlineSync.Models
                 Active = Active,
                 Name = Name,
                 Number = AccountNumber.ToString(),
-                ProfitCentredOptional = ProfitCentreOptional,
+                ProfitCentreOptional = ProfitCentreOptional,
                 ProfitCentreRequired = ProfitCentreRequired,
                 ProjectRequired = ProjectRequired,
                 ProjectOptional = ProjectOptional
