@@ -209,7 +209,7 @@ namespace AttestOnlineSync.Tests
 
                 var manual = VismaController.GetSupplierInvoicesWhereCertifiedManually(s.Profile);
                 Assert.Equal(new[] { 1006 }, manual);
-                VismaController.UppdateManuallyCertifiedInvoicesWithRemark(manual, s.Profile);
+                VismaController.UpdateManuallyCertifiedInvoicesWithRemark(manual, s.Profile);
                 Assert.Equal("attesterad manuellt i visma", s.Sql("select anm3 from levfkt where loepnr = 1006"));
                 Assert.Empty(VismaController.GetSupplierInvoicesWhereCertifiedManually(s.Profile));
             }

@@ -50,7 +50,7 @@ namespace AttestOnlineSync
         }
 
         public event OnAddProfileHandler OnAddProfile;
-        internal Profile GetProfilyByCompanyPath(string vismaPath)
+        internal Profile GetProfileByCompanyPath(string vismaPath)
         {
             try
             {

@@ -15,9 +15,7 @@ namespace AttestOnlineSync.Controllers
             {
                 // Returns the accounts from the bookkeeping system unchanged; failures are logged
                 // and rethrown.
-                var visma = VismaController.GetAccountsUsingFilter(p, VismaAccountFilters.ALL);
-
-                return visma;
+                return VismaController.GetAccountsUsingFilter(p, VismaAccountFilters.ALL);
             }
             catch (Exception exc)
             {

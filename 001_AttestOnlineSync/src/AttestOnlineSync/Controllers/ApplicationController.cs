@@ -66,7 +66,7 @@ namespace AttestOnlineSync.Controllers
 
                 // The attachment string must be built before the missing check. Both methods write
                 // to the same items that are returned in res.
-                CreateAttachmentstring(p, dicti, dicta);
+                CreateAttachmentString(p, dicti, dicta);
 
                 // Stored in a static field and exposed through PossibleAttachmentTypes, so it
                 // reflects the most recent invoice listing for whichever profile was used.
@@ -127,7 +127,7 @@ namespace AttestOnlineSync.Controllers
             }
         }
 
-        private static void CreateAttachmentstring(Profile p, Dictionary<int, SelectInvoiceToExportModelItem> dicti, Dictionary<int, AttachmentModel[]> dicta)
+        private static void CreateAttachmentString(Profile p, Dictionary<int, SelectInvoiceToExportModelItem> dicti, Dictionary<int, AttachmentModel[]> dicta)
         {
             try
             {
@@ -309,10 +309,10 @@ namespace AttestOnlineSync.Controllers
         }
 
         /// <summary>
-        /// inovicesinput, when given, limits the invoice export to those invoices. Otherwise the
+        /// invoicesinput, when given, limits the invoice export to those invoices. Otherwise the
         /// export decides which invoices to send.
         /// </summary>
-        internal async static Task<ViewModelResultSynchronize> Synchronize(Profile p = null, VismaSupplierInvoices inovicesinput=null)
+        internal async static Task<ViewModelResultSynchronize> Synchronize(Profile p = null, VismaSupplierInvoices invoicesinput=null)
         {
             try
             {
@@ -418,7 +418,7 @@ namespace AttestOnlineSync.Controllers
                 {
                     // safe is passed as false, so invoices are marked as exported through the
                     // unsafe path during a full synchronisation.
-                    res.ExportInvoices = await ExportSupplierInvoices(p, false, inovicesinput);
+                    res.ExportInvoices = await ExportSupplierInvoices(p, false, invoicesinput);
                 }
                 catch (UnauthorizedAccessException)
                 {
@@ -482,7 +482,7 @@ namespace AttestOnlineSync.Controllers
                     if (items.Any())
                     {
                         LogController.Instance.ItemInfo("Uppdaterar anmärkning " + p.ExportedField + " på fakturorna som är manuellt attesterade");
-                        VismaController.UppdateManuallyCertifiedInvoicesWithRemark(items, p);
+                        VismaController.UpdateManuallyCertifiedInvoicesWithRemark(items, p);
 
                         LogController.Instance.ItemInfo($"Info:{p.ExportedField} på {items.Count()} fakturor är uppdaterade");
                     }
@@ -716,13 +716,13 @@ namespace AttestOnlineSync.Controllers
         /// The invoices are first exported, then marked as exported, and the two results are
         /// combined. safe selects how the marking is done.
         /// </summary>
-        internal async static Task<ViewModelResultsSupplierInvoicesCombined> ExportSupplierInvoices(Profile p = null, bool safe = true, VismaSupplierInvoices inovicesinput=null)
+        internal async static Task<ViewModelResultsSupplierInvoicesCombined> ExportSupplierInvoices(Profile p = null, bool safe = true, VismaSupplierInvoices invoicesinput=null)
         {
             try
             {
                 p = ProfileHelper.GetProfile(p);
 
-                var resinvexp = await ExportController.ExportInvoices(p, inovicesinput);
+                var resinvexp = await ExportController.ExportInvoices(p, invoicesinput);
 
                 var expstat = await ExportController.SetInvoicesAsExported(p, resinvexp, safe);
 
@@ -793,7 +793,7 @@ namespace AttestOnlineSync.Controllers
         {
             try
             {
-                var res = GetAttchmentsFor(invnr);
+                var res = GetAttachmentsFor(invnr);
 
                 if (res != null && res.Count() > 0)
                 {
@@ -820,7 +820,7 @@ namespace AttestOnlineSync.Controllers
         {
             try
             {
-                var res = GetAttchmentsFor(invnr);
+                var res = GetAttachmentsFor(invnr);
 
                 if (res != null && res.Count() > 0)
                 {
@@ -855,7 +855,7 @@ namespace AttestOnlineSync.Controllers
             }
         }
 
-        internal static AttachmentModel[] GetAttchmentsFor(int invnr, Profile p = null)
+        internal static AttachmentModel[] GetAttachmentsFor(int invnr, Profile p = null)
         {
             try
             {

@@ -48,7 +48,7 @@ namespace AttestOnlineSync.Controllers
                 // The lookup by company path runs only when no profile guid was given at all.
                 if (string.IsNullOrEmpty(cmd.Profile))
                 {
-                    p = Globals.Instance.GetProfilyByCompanyPath(cmd.VismaPath);
+                    p = Globals.Instance.GetProfileByCompanyPath(cmd.VismaPath);
                 }
 
                 if (p == null)

@@ -217,7 +217,7 @@ namespace AttestOnlineSync.Controllers
                 .Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["loepnr"])).ToArray();
         }
 
-        public static void UppdateManuallyCertifiedInvoicesWithRemark(IEnumerable<int> items, Profile p)
+        public static void UpdateManuallyCertifiedInvoicesWithRemark(IEnumerable<int> items, Profile p)
         {
             WriteRemark(p, false, items.ToArray(), Globals.Instance.Settings.ManuallyAttestedSupplierInvoicesText);
         }
