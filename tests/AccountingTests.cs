@@ -4,8 +4,8 @@ using System.Linq;
 using AttestOnlineSync.Controllers;
 using AttestOnlineSync.Models;
 using BELNOLIO.Adk;
-using E.AOL;
-using E.Visma;
+using Enums.AOL;
+using Enums.Visma;
 using MiviMex.Models;
 using Xunit;
 

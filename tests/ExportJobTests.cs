@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using AttestOnlineSync.Controllers;
-using E.AOL;
+using Enums.AOL;
 using Xunit;
 
 namespace AttestOnlineSync.Tests

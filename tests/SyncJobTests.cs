@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using AttestOnlineSync.Controllers;
 using AttestOnlineSync.DataTypes;
 using AttestOnlineSync.Services;
-using E.AOL;
+using Enums.AOL;
 using Xunit;
 
 namespace AttestOnlineSync.Tests

@@ -1,7 +1,7 @@
 using AttestOnlineSync.Models;
 using AttestOnlineSync.Models.ODBC;
 using BELNOLIO.Logging;
-using E.Visma;
+using Enums.Visma;
 using System;
 using System.Linq;
 

@@ -102,9 +102,9 @@ namespace AttestOnlineSync.Controllers
                 {
                     Filnamn = x.Filnamn,
                     Loepnr = x.Loepnr,
-                    Result = (E.AOL.AOLAttachmentsExportResponseResults)x.Result,
+                    Result = (Enums.AOL.AOLAttachmentsExportResponseResults)x.Result,
                     Tag = x.Tag,
-                    Type = Helpers.EnumConverter.AttachmentAOLToVisma((E.AOL.AOLAttachmentTypes)x.Typ)
+                    Type = Helpers.EnumConverter.AttachmentAOLToVisma((Enums.AOL.AOLAttachmentTypes)x.Typ)
                 }).ToList()
             };
 

@@ -1,7 +1,7 @@
 using AttestOnlineSync.Models;
 using AttestOnlineSync.Models.View.Certify;
 using BELNOLIO.Logging;
-using E.Visma;
+using Enums.Visma;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

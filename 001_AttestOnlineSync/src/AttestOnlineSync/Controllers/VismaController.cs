@@ -11,8 +11,8 @@ using AttestOnlineSync.Models.View.Certify;
 using AttestOnlineSync.Models.Visma;
 using BELNOLIO.Adk;
 using BELNOLIO.Logging;
-using E.AOL;
-using E.Visma;
+using Enums.AOL;
+using Enums.Visma;
 using Res = AttestOnlineSync.Properties.Resources;
 using Settings = AttestOnlineSync.Properties.Settings;
 

@@ -16,7 +16,7 @@ using AttestOnlineSync.Models.View.Attachments;
 using AttestOnlineSync.Services;
 using AttestOnlineSync.Models.View.Certifiers;
 using AttestOnlineSync.Models.View.SupplierInvoices;
-using E.AOL;
+using Enums.AOL;
 
 namespace AttestOnlineSync.Dialogs
 {

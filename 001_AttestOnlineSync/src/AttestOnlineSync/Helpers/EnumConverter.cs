@@ -1,5 +1,5 @@
-using E.AOL;
-using E.Visma;
+using Enums.AOL;
+using Enums.Visma;
 
 namespace AttestOnlineSync.Helpers
 {
@@ -9,17 +9,17 @@ namespace AttestOnlineSync.Helpers
         /// Maps by member name; NA and any value without a matching case become NA, so unknown
         /// values never throw.
         /// </summary>
-        public static E.AOL.AOLAttachmentTypes AttachmentVismaToAOL(VismaAttachmentTypes a)
+        public static Enums.AOL.AOLAttachmentTypes AttachmentVismaToAOL(VismaAttachmentTypes a)
         {
             switch (a)
             {
-                case E.Visma.VismaAttachmentTypes.DOCUMENT:
+                case Enums.Visma.VismaAttachmentTypes.DOCUMENT:
                     return AOLAttachmentTypes.DOCUMENT;
-                case E.Visma.VismaAttachmentTypes.PDF:
+                case Enums.Visma.VismaAttachmentTypes.PDF:
                     return AOLAttachmentTypes.PDF;
-                case E.Visma.VismaAttachmentTypes.SUPPLEMENTEDPDF:
+                case Enums.Visma.VismaAttachmentTypes.SUPPLEMENTEDPDF:
                     return AOLAttachmentTypes.SUPPLEMENTEDPDF;
-                case E.Visma.VismaAttachmentTypes.NA:
+                case Enums.Visma.VismaAttachmentTypes.NA:
                 default:
                     return AOLAttachmentTypes.NA;
             }
@@ -28,17 +28,17 @@ namespace AttestOnlineSync.Helpers
         /// Mirror of AttachmentVismaToAOL; keep both switches in step when either enum gains a
         /// member.
         /// </summary>
-        public static E.Visma.VismaAttachmentTypes AttachmentAOLToVisma(E.AOL.AOLAttachmentTypes a)
+        public static Enums.Visma.VismaAttachmentTypes AttachmentAOLToVisma(Enums.AOL.AOLAttachmentTypes a)
         {
             switch (a)
             {
-                case E.AOL.AOLAttachmentTypes.DOCUMENT:
+                case Enums.AOL.AOLAttachmentTypes.DOCUMENT:
                     return VismaAttachmentTypes.DOCUMENT;
-                case E.AOL.AOLAttachmentTypes.PDF:
+                case Enums.AOL.AOLAttachmentTypes.PDF:
                     return VismaAttachmentTypes.PDF;
-                case E.AOL.AOLAttachmentTypes.SUPPLEMENTEDPDF:
+                case Enums.AOL.AOLAttachmentTypes.SUPPLEMENTEDPDF:
                     return VismaAttachmentTypes.SUPPLEMENTEDPDF;
-                case E.AOL.AOLAttachmentTypes.NA:
+                case Enums.AOL.AOLAttachmentTypes.NA:
                 default:
                     return VismaAttachmentTypes.NA;
             }

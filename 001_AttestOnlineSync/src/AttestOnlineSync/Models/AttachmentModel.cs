@@ -1,6 +1,6 @@
 using AttestOnlineSync.Helpers;
 using BELNOLIO.Logging;
-using E.Visma;
+using Enums.Visma;
 using System;
 using System.Collections.Generic;
 using System.IO;

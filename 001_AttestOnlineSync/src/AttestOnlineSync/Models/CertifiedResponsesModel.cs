@@ -32,7 +32,7 @@ namespace AttestOnlineSync.Models
     {
         public int Loepnr { get; set; }
 
-        public E.AOL.AOLCertifiedResponseResults Result { get; set; }
+        public Enums.AOL.AOLCertifiedResponseResults Result { get; set; }
 
         public string ResultText { get; set; }
 
@@ -56,7 +56,7 @@ namespace AttestOnlineSync.Models
             return new CertifiedResponseModel()
             {
                 Loepnr = x.Loepnr,
-                Result = (E.AOL.AOLCertifiedResponseResults)x.Result,
+                Result = (Enums.AOL.AOLCertifiedResponseResults)x.Result,
                 ResultText = x.ResultText,
                 Tag = x.Tag,
                 ImportData = x.ImportData,

@@ -1,5 +1,5 @@
 using AttestOnlineSync.Helpers;
-using E.Visma;
+using Enums.Visma;
 using System.Collections.Generic;
 
 namespace AttestOnlineSync.Models

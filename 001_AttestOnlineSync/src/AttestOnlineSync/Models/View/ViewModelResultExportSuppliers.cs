@@ -6,7 +6,7 @@ namespace AttestOnlineSync.Models.View
 {
     public class ViewModelResultExportSuppliers 
     {
-        public E.AOL.AOLSuppliersResponseResult Result { get; set; }
+        public Enums.AOL.AOLSuppliersResponseResult Result { get; set; }
 
         public ViewModelResultExportSuppliers()
         {
@@ -31,7 +31,7 @@ namespace AttestOnlineSync.Models.View
             {
                 return new ViewModelResultExportSuppliers()
                 {
-                    Result = resp.Success ? E.AOL.AOLSuppliersResponseResult.Exported : E.AOL.AOLSuppliersResponseResult.Other
+                    Result = resp.Success ? Enums.AOL.AOLSuppliersResponseResult.Exported : Enums.AOL.AOLSuppliersResponseResult.Other
                 };
             }
             catch (Exception ex)

@@ -1,4 +1,4 @@
-using E.AOL;
+using Enums.AOL;
 using MiviMex.Models;
 
 namespace AttestOnlineSync.Models.View

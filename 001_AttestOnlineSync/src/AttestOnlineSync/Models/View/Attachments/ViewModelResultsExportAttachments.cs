@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using AttestOnlineSync.Helpers;
-using E.AOL;
-using E.Visma;
+using Enums.AOL;
+using Enums.Visma;
 using MiviMex.Models;
 
 namespace AttestOnlineSync.Models.View.Attachments

@@ -4,7 +4,7 @@ using System.Linq;
 using AttestOnlineSync.Helpers;
 using AttestOnlineSync.Models.ODBC;
 using AttestOnlineSync.Models.View.SupplierInvoice;
-using E.AOL;
+using Enums.AOL;
 using MiviMex.Models;
 
 namespace AttestOnlineSync.Models.View.Certifiers

@@ -1,4 +1,4 @@
-using E.Visma;
+using Enums.Visma;
 using System.Collections.Generic;
 using System.ComponentModel;
 

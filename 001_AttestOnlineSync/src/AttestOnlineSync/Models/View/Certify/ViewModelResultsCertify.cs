@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using AttestOnlineSync.Helpers;
 using BELNOLIO.Logging;
-using E.AOL;
+using Enums.AOL;
 using MiviMex.Models;
 
 namespace AttestOnlineSync.Models.View.Certify

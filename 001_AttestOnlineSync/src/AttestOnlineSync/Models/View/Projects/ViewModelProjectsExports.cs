@@ -2,7 +2,7 @@ using MiviMex.Models;
 using AttestOnlineSync.Helpers;
 using AttestOnlineSync.Models.ODBC;
 using BELNOLIO.Logging;
-using E.AOL;
+using Enums.AOL;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

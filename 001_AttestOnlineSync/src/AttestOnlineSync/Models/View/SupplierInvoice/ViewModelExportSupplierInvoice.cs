@@ -30,7 +30,7 @@ namespace AttestOnlineSync.Models.View.SupplierInvoice
             return 
                 new ViewModelResultsSupplierInvoice()
                 {
-                    Rows = res.Data.Select(x => { return new ViewModelResultsSupplierInvoicesRow() { Loepnr = x.Loepnr, Result = (E.AOL.AOLSupplierInvoiceExportResponseResults)x.Result, Tag = x.Tag }; }).ToList()
+                    Rows = res.Data.Select(x => { return new ViewModelResultsSupplierInvoicesRow() { Loepnr = x.Loepnr, Result = (Enums.AOL.AOLSupplierInvoiceExportResponseResults)x.Result, Tag = x.Tag }; }).ToList()
                 };
         }
     }
@@ -54,7 +54,7 @@ namespace AttestOnlineSync.Models.View.SupplierInvoice
         #endregion
 
         int loepnr;
-        E.AOL.AOLSupplierInvoiceExportResponseResults result;
+        Enums.AOL.AOLSupplierInvoiceExportResponseResults result;
 
         /// <summary>
         /// Builds a certifier result row, not an invoice row, from a certifier response; the result
@@ -63,7 +63,7 @@ namespace AttestOnlineSync.Models.View.SupplierInvoice
         internal static ViewModelResultsExportCertifiersRow CreateFrom(CertifierResponseModelV1 x)
         {
             return new ViewModelResultsExportCertifiersRow()
-            { Attest = x.Attest, Result = (E.AOL.AOLCertifiersResponseResults)x.Result, Tag = x.Tag };
+            { Attest = x.Attest, Result = (Enums.AOL.AOLCertifiersResponseResults)x.Result, Tag = x.Tag };
         }
 
         [DisplayName("Fakturanummer")]
@@ -74,7 +74,7 @@ namespace AttestOnlineSync.Models.View.SupplierInvoice
         }
 
         [Browsable(false)]
-        public E.AOL.AOLSupplierInvoiceExportResponseResults Result 
+        public Enums.AOL.AOLSupplierInvoiceExportResponseResults Result 
         {
             get { return result; } 
             set { result = value; FirePropertyChanged("Result"); }

@@ -11,7 +11,7 @@ namespace AttestOnlineSync.Models.View.SupplierInvoice
     public class ViewModelResultsSupplierInvoicesCombinedRow : INotifyPropertyChanged
     {
         private int loepnr;
-        private E.AOL.AOLSupplierInvoiceExportResponseResults result;
+        private Enums.AOL.AOLSupplierInvoiceExportResponseResults result;
         private string responseFromAOL;
         private string setAsExportedVisma;
 
@@ -27,7 +27,7 @@ namespace AttestOnlineSync.Models.View.SupplierInvoice
         /// Hidden from the grid; its text is shown through ResultDisplay instead.
         /// </summary>
         [Browsable(false)]
-        public E.AOL.AOLSupplierInvoiceExportResponseResults Result { get => result; set { result = value; FirePropertyChanged("Result"); } }
+        public Enums.AOL.AOLSupplierInvoiceExportResponseResults Result { get => result; set { result = value; FirePropertyChanged("Result"); } }
         /// <summary>
         /// Derived from Result and raises no change event of its own.
         /// </summary>

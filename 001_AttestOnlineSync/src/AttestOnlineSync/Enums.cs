@@ -1,4 +1,4 @@
-namespace E
+namespace Enums
 {
         namespace AOL
         {
